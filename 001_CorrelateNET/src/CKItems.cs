@@ -1,0 +1,101 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Correlate.NET
+{
+    /// <summary>
+    /// A object that provides access to an object that implements CorAxItems 
+    /// </summary>
+    public class CKItems : IEnumerator, IEnumerable
+    {
+        private CorrelateAXLib.Items _items;
+        private IEnumerator _ii;
+
+        /// <summary>
+        /// Returns items
+        /// </summary>
+        /// <param name="items">The items to accept</param>
+        public CKItems(IEnumerable items)
+        {
+            _items = (CorrelateAXLib.Items)items;
+            _ii = _items.GetEnumerator();
+        }
+
+        /// <summary>
+        /// Returns the item at the given position in the set of items
+        /// </summary>
+        /// <param name="index">The zero-based item index</param>
+        /// <returns>A CKItem object that wraps the selected item</returns>
+        public CKItem this[int index]
+        {
+            get
+            {
+                CKItem ii = new CKItem(_items[index]);
+                return ii;
+            }
+        }
+        #region IEnumerable Members
+
+        /// <summary>
+        /// Returns the enumerator to access the set of items
+        /// </summary>
+        /// <returns>Returns the current instance</returns>
+        /// <remarks>The object CKItems does not need a object like the .NET IEnumerator, as it is
+        /// is already an object that implements IEnumerator</remarks>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return this as IEnumerator;
+        }
+
+        /// <summary>
+        /// Returns the number of items held in the set of items
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                return _items.Count;
+            }
+        }
+
+        #endregion
+
+        #region IEnumerator Members
+
+        /// <summary>
+        /// Gets the current object as a CKItem object
+        /// </summary>
+        public object Current
+        {
+            get
+            {
+                CKItem my = null;
+                CorrelateAXLib.Item i = _ii.Current as CorrelateAXLib.Item;
+                if (i != null)
+                {
+                    my = new CKItem(i.KMap.CorrelateAX as CorrelateAXLib.CorrelateAX, i);
+                }
+                return my;
+            }
+        }
+
+        /// <summary>
+        /// Resets the enumerator back to the start
+        /// </summary>
+        public void Reset()
+        {
+            _ii.Reset();
+        }
+
+        /// <summary>
+        /// Moves the pointer along the collection
+        /// </summary>
+        /// <returns></returns>
+        public bool MoveNext()
+        {
+            return _ii.MoveNext();
+        }
+
+        #endregion
+    }
+}
