@@ -86,8 +86,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void MapClosing(int a, ref bool b)
+        public void MapClosing(int a, out bool b)
         {
+            b = false;
             if ((this.m_MapClosingDelegate != null))
             {
                 this.m_MapClosingDelegate(a, out b);
@@ -140,8 +141,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void _DragEnter(object a, ref string b)
+        public void _DragEnter(object a, out string b)
         {
+            b = null;
             if ((this.m__DragEnterDelegate != null))
             {
                 this.m__DragEnterDelegate(a, out b);
@@ -149,8 +151,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void _BeforeDrop(object a, ref object b)
+        public void _BeforeDrop(object a, out object b)
         {
+            b = null;
             if ((this.m__BeforeDropDelegate != null))
             {
                 this.m__BeforeDropDelegate(a, out b);
@@ -176,8 +179,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void OnContextMenuRaw(ref object a)
+        public void OnContextMenuRaw(out object a)
         {
+            a = null;
             if ((this.m_OnContextMenuRawDelegate != null))
             {
                 this.m_OnContextMenuRawDelegate(out a);
@@ -248,8 +252,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void ItemActivating(object a, ref bool b)
+        public void ItemActivating(object a, out bool b)
         {
+            b = false;
             if ((this.m_ItemActivatingDelegate != null))
             {
                 this.m_ItemActivatingDelegate(a, out b);
@@ -284,8 +289,9 @@ namespace CorrelateAXLib
             }
         }
         
-        public void OnGetDialog(string a, ref object b)
+        public void OnGetDialog(string a, out object b)
         {
+            b = null;
             if ((this.m_OnGetDialogDelegate != null))
             {
                 this.m_OnGetDialogDelegate(a, out b);
