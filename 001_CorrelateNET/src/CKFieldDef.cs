@@ -114,6 +114,23 @@ namespace Correlate.NET
         }
 
         /// <summary>
+        /// Find the definition of the named custom property of the item's map, or of the map
+        /// </summary>
+        public static FieldDefinition GetFieldDefinition(Item item, KMap kmap, String name)
+        {
+            CustomAttrDefs defs = (item != null) ? item.KMap.CustomAttrDefs : (kmap != null) ? kmap.CustomAttrDefs : null;
+            if (defs != null)
+            {
+                foreach (CustomAttrDef def in defs)
+                {
+                    if (def.Name.Equals(name, StringComparison.OrdinalIgnoreCase))
+                        return new FieldDefinition(def);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Map a CustomAttrDef type to an CKFieldValueType
         /// </summary>
         public static CKFieldValueType MapItemPropertyFieldValueType(CustomAttrDef def)

@@ -1025,6 +1025,14 @@ namespace Correlate.NET
             }
         }
 
+        /// <summary>
+        /// The item and its children as correlate XML (&lt;cor_cf ...&gt;...&lt;/cor_cf&gt;)
+        /// </summary>
+        public string Xml
+        {
+            get { return _item.Xml; }
+        }
+
         public string Name
         {
             get

@@ -14,6 +14,82 @@ namespace CorrelateAXLib
     public class KMapClass : _KMap, KMap, KMapEvents_Event, FindEvents_Event
     {
         
+        [DispId(1610743808)]
+        public virtual extern bool IsNew {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            get;
+        }
+        
+        [DispId(1610743809)]
+        public virtual extern string FilePath {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(1610743810)]
+        public virtual extern string Path {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(1610743811)]
+        public virtual extern string Title {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispId(1610743812)]
+        public virtual extern object Metadata {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+        
+        [DispId(1610743820)]
+        public virtual extern CustomAttrDefs CustomAttrDefs {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1610743821)]
+        public virtual extern object CorrelateAX {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+        
+        [DispId(1610743822)]
+        public virtual extern Item Root {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1610743823)]
+        public virtual extern Item SelectedItem {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1610743824)]
+        public virtual extern Find Find {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1610743864)]
+        public virtual extern object this[[MarshalAs(UnmanagedType.BStr)] [In] string AddInName] {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+        
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743813)]
         public virtual extern void New([Optional] [MarshalAs(UnmanagedType.Struct)] [In] object Flags);

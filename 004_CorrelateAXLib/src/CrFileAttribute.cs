@@ -23,5 +23,7 @@ namespace CorrelateAXLib {
         crFileAttributeShortFileName = 7,
         
         crFileAttributeType = 8,
+        crFileAttributeDirectory = 16,
+        crFileAttributeArchive = 32,
     }
 }

@@ -115,6 +115,15 @@ namespace CorrelateAXLib {
             get;
         }
         
+        [IndexerName("Attribute")]
+        [DispId(1610809356)]
+        object this[[In] CrFileAttribute Attribute] {
+            [DispId(1610809356)]
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+        
         [DispId(1610743823)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SetAttribute([In()] [MarshalAs(UnmanagedType.BStr)] string Name, [In()] [MarshalAs(UnmanagedType.Struct)] object Value, [Optional()] [In()] [MarshalAs(UnmanagedType.Struct)] object Flags);

@@ -1,0 +1,12 @@
+namespace CorrelateAXLib {
+    using System;
+    
+    
+    /// <summary>
+    /// Enum CrCheckInActionFlags
+    /// </summary>
+    public enum CrCheckInActionFlags {
+        
+        crCheckIn = 0,
+    }
+}
