@@ -364,7 +364,7 @@ namespace CrKmpSearchService {
                     for (int i = 0; i < split.Length; i++) {
                         result += split[i];
 
-                        if (i >= split.Length)
+                        if (i == split.Length-1)
                             break;
                         result += "+";
                     }
