@@ -393,7 +393,7 @@ namespace Correlate.NET
                         }
                         if (returnValue == ObjectReturnValue.URL)
                         {
-                            result = "<cor_cf href='C:\\Users\\jdoe\\App Data\\Roaming\\Correlate\\MyFiles\\My Correlate\\MyCorrelate.kma'><defaultProtection locked='yes' lockedRelation='yes' preventAdditions='yes' hidden='no' /><item type='custom' clsid='{76CE5811-B4E6-4A9A-B3DD-F1C584B4721B}'><text>AcTestInsertField</text><customAttributes><DDOC_DocID>EF959094B32A7C33C12571CD0032CC8D071C161BF186C2D3C125738400307917</DDOC_DocID><DDOC_DocUNID>071C161BF186C2D3C125738400307917</DDOC_DocUNID><DDOC_Extension>doc</DDOC_Extension><DDOC_FileName>AcTestInsertField.doc</DDOC_FileName><DDOC_Revision>1.0</DDOC_Revision><DDOC_CabinetTitle>API Test</DDOC_CabinetTitle><DDOC_ReplicaID>C12571CD00334EF8</DDOC_ReplicaID><DDOC_Location>Norway/Oslo/Rådhusplassen</DDOC_Location><DDOC_Description></DDOC_Description><DDOC_Profile>CRM Contract</DDOC_Profile><DDOC_LifeCycleState type='long'>8</DDOC_LifeCycleState><DDOC_Author>Jane Doe/correlate</DDOC_Author><DDOC_CheckedOutUserName></DDOC_CheckedOutUserName><DDOC_CreationDate type='date' xmlns:dt='urn:schemas-microsoft-com:datatypes' dt:dt='dateTime.tz'>2007-10-30T09:49:27.000</DDOC_CreationDate><DDOC_LastModifiedDate type='date' xmlns:dt='urn:schemas-microsoft-com:datatypes' dt:dt='dateTime.tz'>2007-10-30T09:49:29.000</DDOC_LastModifiedDate></customAttributes></item></cor_cf>";
+                            result = xmlString;
                         }
                     }
                     else if (x == "picture")

@@ -110,10 +110,7 @@ static class SearchServer {
             Match m = Regex.Match(packet, "<QueryText[^>]*>(.*?)</QueryText>", RegexOptions.Singleline);
             text = m.Success ? m.Groups[1].Value : "";
         }
-        // MSSQLFT form: SELECT ... WHERE FREETEXT(..., 'term') / CONTAINS(..., '"term"')
-        Match sql = Regex.Match(text, @"(?:FREETEXT|CONTAINS)\s*\([^']*'([^']*)'", RegexOptions.IgnoreCase);
-        if (sql.Success) text = sql.Groups[1].Value;
-        return text.Replace("\"", " ");
+        return text;
     }
 
     // Files under the folder whose name or text contains every word of the term (case-insensitive).
