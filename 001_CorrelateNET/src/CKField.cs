@@ -263,7 +263,7 @@ namespace Correlate.NET {
 						}
 						break;
 					case CKFieldDef.CKFieldValueType.Date:
-						if (thevalue != null) {
+						if ((thevalue != null) && (!thevalue.Equals(""))) {
 							DateTime dt = Convert.ToDateTime(thevalue);
 							DateTime t = dt.Date;
 							thevalue = t.ToShortDateString();
@@ -272,7 +272,7 @@ namespace Correlate.NET {
 						}
 						break;
 					case CKFieldDef.CKFieldValueType.Time:
-						if (thevalue != null) {
+						if ((thevalue != null) && (!thevalue.Equals(""))) {
 							DateTime dt = Convert.ToDateTime(thevalue);
 							thevalue = dt.TimeOfDay.ToString();
 						} else {

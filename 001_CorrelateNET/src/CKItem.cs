@@ -2134,7 +2134,7 @@ namespace Correlate.NET
                 CKRepository repo = Repo;
                 if (repo != null)
                 {
-                    return (repo.FileExists(this.FileName, this.AbsolutePath));
+                    return (repo.FileExists(this.FileName, this.AbsolutePath.Remove(this.AbsolutePath.LastIndexOfAny(new char[] { '\\', '/' }))));
                 }
                 return false;
             }

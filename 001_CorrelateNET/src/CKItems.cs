@@ -30,7 +30,7 @@ namespace Correlate.NET
         {
             get
             {
-                CKItem ii = new CKItem(_items[index]);
+                CKItem ii = new CKItem(_items[index + 1]);
                 return ii;
             }
         }

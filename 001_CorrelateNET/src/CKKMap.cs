@@ -213,8 +213,8 @@ namespace Correlate.NET
               _kattr.Add(new CKField("RepoUrl", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Text));
               _kattr.Add(new CKField("UserName", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Text));
               _kattr.Add(new CKField("AllowAdd", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
-              _kattr.Add(new CKField("AllowCheckin", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
-              _kattr.Add(new CKField("AllowCheckout", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
+              _kattr.Add(new CKField("AllowCheckIn", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
+              _kattr.Add(new CKField("AllowCheckOut", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
               _kattr.Add(new CKField("AllowUndoCheckOut", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
               _kattr.Add(new CKField("AllowSyncLocal", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
               _kattr.Add(new CKField("AllowTakeLocal", this, CKField.CKFieldType.FileProperty, CKFieldDef.CKFieldValueType.Bool));
@@ -273,7 +273,7 @@ namespace Correlate.NET
               val = path.Substring(index);
             }
             break;
-            case "FileExtention":
+            case "FileExtension":
             {
               string path = CX.KMap.FilePath;
               int index = path.LastIndexOf("\\") + 1;
@@ -287,7 +287,7 @@ namespace Correlate.NET
             break;
             case "RelativePath":
             {
-              val = RelativePath;
+              val = CX.KMap.Path.Substring(repo.URI.Length);
             }
             break;
             case "CreationDate":
@@ -332,7 +332,7 @@ namespace Correlate.NET
               val = CKUtil.GetFilename(path.Substring(index));
             }
             break;
-            case "FileExtention":
+            case "FileExtension":
             {
               val = CKUtil.GetFileExt(CX.KMap.FilePath);
             }
@@ -344,7 +344,7 @@ namespace Correlate.NET
             break;
             case "RelativePath":
             {
-              val = RelativePath;
+              val = CX.KMap.Path.Substring(repo.URI.Length);
             }
             break;
             case "DescriptivePath":
@@ -1368,7 +1368,7 @@ namespace Correlate.NET
 
     public string SaveTempCopyOfKMap()
     {
-      string path = repo.NewTempFilePath();
+      string path = repo != null ? repo.NewTempFilePath() : Path.GetTempFileName();
       FileInfo fi = new FileInfo(path);
       try
       {

@@ -617,6 +617,7 @@ namespace Correlate.NET
                             return false;
                         }
                         break;
+                    case "CorrelateFiles":
                     case "FileSystem":
                         if (Directory.Exists(foldername))
                         {
@@ -802,7 +803,7 @@ namespace Correlate.NET
                             string dirname;
                             foreach (string dir in dirs)
                             {
-                                dirname = dir.Substring(folder.Length);
+                                dirname = Path.GetFileName(dir);
                                 if (dirname.StartsWith(@"\"))
                                 {
                                     dirname = dirname.Remove(0, 1);
@@ -827,9 +828,9 @@ namespace Correlate.NET
                             string[] dirs2 = Directory.GetDirectories(folder2);
                             foreach (string dir2 in dirs2)
                             {
-                                if (dir2 != folder2+@"My Correlate")
+                                if (Path.GetFileName(dir2) != "My Correlate")
                                 {
-                                    string dirname2 = dir2.Substring(folder2.Length);
+                                    string dirname2 = Path.GetFileName(dir2);
                                     start.AddTopologyResource(new CKTopologyResource(dirname2, start));
                                 }
                             }
@@ -904,7 +905,7 @@ namespace Correlate.NET
                                 folder = foldername;
                             }
                             file = folder + "/" + filename;
-                            if (!_addinsp2.FileInfo(file))
+                            if (_addinsp2.FileInfo(file))
                             {
                                 return true;
                             }
@@ -1088,7 +1089,7 @@ namespace Correlate.NET
                             string filename;
                             foreach (string fil in fils)
                             {
-                                filename = fil.Substring(folder.Length);
+                                filename = Path.GetFileName(fil);
                                 start.AddDocumentResource(new CKDocumentResource(filename, start));
                             }
                             break;
@@ -1108,9 +1109,9 @@ namespace Correlate.NET
                             string filename2, ext2;
                             foreach (string fil2 in fils2)
                             {
-                                filename2 = fil2.Substring(folder2.Length);
+                                filename2 = Path.GetFileName(fil2);
                                 ext2 = CKUtil.GetFileExt(filename2);
-                                if (ext2 == "kma")
+                                if (ext2 == ".kma")
                                 {
                                     start.AddDocumentResource(new CKDocumentResource(filename2, start));
                                 }

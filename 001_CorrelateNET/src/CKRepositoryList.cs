@@ -169,7 +169,7 @@ namespace Correlate.NET
                             }
                             if (removedRepo == false)
                             {
-                                string password = PasswordScrambler.Unscramble(repositoryElement.GetAttribute("PassWord"), "SCRAMBLER_KEY_PLACEHOLDER");
+                                string password = PasswordScrambler.Unscramble(repositoryElement.GetAttribute("PassWord"), "PW_SEED_PLACEHOLDER");
 
                                 CKRepository repository = new CKRepository(repositoryElement.GetAttribute("Displayname"),
                                                                            repositoryElement.GetAttribute("Type"),
@@ -178,7 +178,7 @@ namespace Correlate.NET
                                                                            password,
                                                                            repositoryElement.GetAttribute("Domain"),
                                                                            Convert.ToBoolean(repositoryElement.GetAttribute("IsActive")),
-                                                                           repositoryElement.GetAttribute("TopoType"),
+                                                                           repositoryElement.GetAttribute("TopologiType"),
                                                                            repositoryElement.GetAttribute("Id"),
                                                                            Convert.ToBoolean(repositoryElement.GetAttribute("Topologyonly")),
                                     null, this._corax);
@@ -200,7 +200,7 @@ namespace Correlate.NET
         public void Add(CKRepository repo, bool isMasterRepo)
         {
             // If this is not the repository pool, add the item to the list shown in "Repositories" as well
-            if (isMasterRepo == false)
+            if (isMasterRepo == false && this != CKUtil.Repos)
             {
                 base.Add(repo);
                 CKUtil.Repos.Add(repo, true); // Add repository to "Repositories" window

@@ -130,6 +130,7 @@ namespace Correlate.NET
             if (parts[i] != "")
             {
                 resources = topoRes.DR;
+                topoRes.DR.Populate();
                 res = resources.GetElementByName(parts[i]);
             }
 

@@ -31,6 +31,7 @@ namespace CorrelateAXStandIn
         public MapStandIn(CorrelateAXStandIn control)
         {
             _control = control;
+            AddAddIn("SharePoint2AddIn", new SharePoint2AddInStandIn());
             New(null);
         }
 
@@ -65,7 +66,7 @@ namespace CorrelateAXStandIn
         public void Open(string Path, object Flags, object Password)
         {
             var doc = new XmlDocument();
-            doc.Load(Path);
+            doc.LoadXml(File.ReadAllText(Path));
             New(null);
             XmlElement top = doc.DocumentElement;
             foreach (XmlElement def in top.SelectNodes("def"))
@@ -160,8 +161,9 @@ namespace CorrelateAXStandIn
         }
     }
 
+    /// <summary>A text or relation item; the other kinds are the classes below, so an item casts only to its own kind.</summary>
     [ComVisible(true), ClassInterface(ClassInterfaceType.None)]
-    public class ItemStandIn : PictureItem, CustomItem
+    public class ItemStandIn : Item
     {
         private readonly MapStandIn _map;
         internal ItemStandIn ParentItem;
@@ -247,25 +249,56 @@ namespace CorrelateAXStandIn
 
         public Item NewChild(CrItemType Type, object Name, object Arg1, object Arg2)
         {
-            var child = new ItemStandIn(_map, this, CrItemType.crStringItem, "");
+            var child = Create(_map, this, Type);
             child.ChangeTo(Type, Name, Arg1, Arg2);
             ChildItems.Add(child);
             return child;
         }
 
+        /// <summary>Changes the item; one of another kind takes its place, keeping its relation, children, attributes and colour.</summary>
         public Item ChangeTo(CrItemType Type, object Name, object Arg1, object Arg2)
         {
-            _type = Type;
-            this.Name = Name == null ? "" : Name.ToString();
-            _path = _clsId = _customPath = "";
+            ItemStandIn item = Create(_map, ParentItem, Type);
+            if (item.GetType() == GetType())
+                item = this;
+            else if (ParentItem == null)
+                throw new InvalidOperationException("The root item can't be changed to another kind.");
+            else
+            {
+                item._relation = _relation;
+                _relation.ParentItem = item;
+                item._format.Color = _format.Color;
+                foreach (KeyValuePair<string, object> value in Attributes)
+                    item.Attributes[value.Key] = value.Value;
+                foreach (ItemStandIn child in ChildItems)
+                    child.ParentItem = item;
+                item.ChildItems.AddRange(ChildItems);
+                ParentItem.ChildItems[ParentItem.ChildItems.IndexOf(this)] = item;
+                if (_map.Selected == this)
+                    _map.Selected = item;
+            }
+            item._type = Type;
+            item.Name = Name == null ? "" : Name.ToString();
+            item._path = item._clsId = item._customPath = "";
             if (Type == CrItemType.crHyperlinkItem || Type == CrItemType.crPictureItem)
-                _path = Arg1 == null ? "" : Arg1.ToString();
+                item._path = Arg1 == null ? "" : Arg1.ToString();
             else if (Type == CrItemType.crCustomItem)
             {
-                _clsId = Arg1 == null ? "" : Arg1.ToString();
-                _customPath = Arg2 == null ? "" : Arg2.ToString();
+                item._clsId = Arg1 == null ? "" : Arg1.ToString();
+                item._customPath = Arg2 == null ? "" : Arg2.ToString();
             }
-            return this;
+            return item;
+        }
+
+        internal static ItemStandIn Create(MapStandIn map, ItemStandIn parent, CrItemType type)
+        {
+            switch (type)
+            {
+                case CrItemType.crHyperlinkItem: return new HyperlinkItemStandIn(map, parent, type);
+                case CrItemType.crPictureItem: return new PictureItemStandIn(map, parent, type);
+                case CrItemType.crCustomItem: return new CustomItemStandIn(map, parent, type);
+                default: return new ItemStandIn(map, parent, type, "");
+            }
         }
 
         public void Delete()
@@ -314,8 +347,8 @@ namespace CorrelateAXStandIn
 
         internal static ItemStandIn Read(MapStandIn map, ItemStandIn parent, XmlElement e)
         {
-            var item = new ItemStandIn(map, parent, CrItemType.crStringItem, "");
             var type = (CrItemType)int.Parse(e.GetAttribute("type"));
+            var item = Create(map, parent, type);
             item.ChangeTo(type, e.GetAttribute("name"), type == CrItemType.crCustomItem ? e.GetAttribute("clsid") : e.GetAttribute("path"), e.GetAttribute("custompath"));
             item._relation.Name = e.GetAttribute("relation");
             item._format.Color = uint.Parse(e.GetAttribute("color"));
@@ -359,6 +392,24 @@ namespace CorrelateAXStandIn
         public void SavePicAs(string Path) { throw new NotSupportedException(); }
         public void LinkCustom(string ClsId, string CustomPath) { throw new NotSupportedException(); }
         public void EmbedCustom(string ClsId, string CustomPath) { throw new NotSupportedException(); }
+    }
+
+    [ComVisible(true), ClassInterface(ClassInterfaceType.None)]
+    public class HyperlinkItemStandIn : ItemStandIn, HyperlinkItem
+    {
+        internal HyperlinkItemStandIn(MapStandIn map, ItemStandIn parent, CrItemType type) : base(map, parent, type, "") { }
+    }
+
+    [ComVisible(true), ClassInterface(ClassInterfaceType.None)]
+    public class PictureItemStandIn : ItemStandIn, PictureItem
+    {
+        internal PictureItemStandIn(MapStandIn map, ItemStandIn parent, CrItemType type) : base(map, parent, type, "") { }
+    }
+
+    [ComVisible(true), ClassInterface(ClassInterfaceType.None)]
+    public class CustomItemStandIn : ItemStandIn, CustomItem
+    {
+        internal CustomItemStandIn(MapStandIn map, ItemStandIn parent, CrItemType type) : base(map, parent, type, "") { }
     }
 
     /// <summary>An item's children, one-based as the control counts them.</summary>
