@@ -36,14 +36,28 @@ namespace CorrelateAXStandIn
         }
 
         /// <summary>Hands out an add-in object under a name, as the control loads its add-ins.</summary>
-        public void AddAddIn(string name, object addIn) { _addIns[name] = addIn; }
+        public void AddAddIn(string name, object addIn)
+        {
+            _addIns[name] = addIn;
+            if (addIn is SharePoint2AddInStandIn)
+                ((SharePoint2AddInStandIn)addIn).Map = this;
+        }
+
+        /// <summary>The add-in that keeps the SharePoint documents the map and its items stand for.</summary>
+        internal SharePoint2AddInStandIn SharePoint { get { return this["SharePoint2AddIn"] as SharePoint2AddInStandIn; } }
+
+        // A map on the SharePoint site is read and written through the add-in's store.
+        private string LocalFile(string path)
+        {
+            return path.Contains("://") ? SharePoint.LocalFile(path) : path;
+        }
 
         internal ItemStandIn Selected;
 
         public bool IsNew { get { return _filePath == ""; } }
         public string FilePath { get { return _filePath; } }
         public string Path { get { return _filePath; } }
-        public string Title { get { return _filePath == "" ? "" : _filePath.Substring(_filePath.LastIndexOf('\\') + 1); } }
+        public string Title { get { return _filePath.Substring(_filePath.LastIndexOfAny(new[] { '\\', '/' }) + 1); } }
         public object Metadata { get; set; }
         public CustomAttrDefs CustomAttrDefs { get { return Defs; } }
         public object CorrelateAX { get { return _control; } }
@@ -66,7 +80,7 @@ namespace CorrelateAXStandIn
         public void Open(string Path, object Flags, object Password)
         {
             var doc = new XmlDocument();
-            doc.LoadXml(File.ReadAllText(Path));
+            doc.LoadXml(File.ReadAllText(LocalFile(Path)));
             New(null);
             XmlElement top = doc.DocumentElement;
             foreach (XmlElement def in top.SelectNodes("def"))
@@ -119,7 +133,7 @@ namespace CorrelateAXStandIn
                 WriteAttributes(w, Attributes);
                 _root.Write(w);
             }
-            File.WriteAllText(path, sb.Append("</cor_cf>").ToString());
+            File.WriteAllText(LocalFile(path), sb.Append("</cor_cf>").ToString());
         }
 
         internal object GetAttribute(Dictionary<string, object> values, string name)
@@ -195,9 +209,9 @@ namespace CorrelateAXStandIn
         public string Name { get; set; }
         public bool Selected { get { return _map.Selected == this; } }
         public object _Node { get { return this; } }
-        public object AddIn { get; set; }
+        public virtual object AddIn { get { return null; } }
         public bool HasMetadata { get { return Metadata != null; } }
-        public object Metadata { get; set; }
+        public virtual object Metadata { get; set; }
         public string Path { get { return _type == CrItemType.crHyperlinkItem || _type == CrItemType.crPictureItem ? _path : ""; } }
         public bool Embedded { get { return false; } }
         public string PicPath { get { return _type == CrItemType.crPictureItem ? _path : ""; } }
@@ -225,6 +239,9 @@ namespace CorrelateAXStandIn
                 object value;
                 if (Name.Equals("Path", StringComparison.OrdinalIgnoreCase))
                     return _type == CrItemType.crCustomItem ? _customPath : _path;
+                var node = AddIn as SharePoint2NodeStandIn;
+                if (node != null && node.Attribute(Name) != null)
+                    return node.Attribute(Name);
                 return Attributes.TryGetValue(Name, out value) ? value : null;
             }
         }
@@ -410,6 +427,19 @@ namespace CorrelateAXStandIn
     public class CustomItemStandIn : ItemStandIn, CustomItem
     {
         internal CustomItemStandIn(MapStandIn map, ItemStandIn parent, CrItemType type) : base(map, parent, type, "") { }
+
+        /// <summary>A SharePoint document's node, through the map's SharePoint add-in.</summary>
+        public override object AddIn
+        {
+            get { return ClsId == SharePoint2NodeStandIn.ClsId ? new SharePoint2NodeStandIn(((MapStandIn)KMap).SharePoint, CustomPath) : null; }
+        }
+
+        /// <summary>A SharePoint document's metadata is the one the site keeps with it.</summary>
+        public override object Metadata
+        {
+            get { return AddIn is SharePoint2NodeStandIn ? ((SharePoint2NodeStandIn)AddIn).Metadata : base.Metadata; }
+            set { base.Metadata = value; }
+        }
     }
 
     /// <summary>An item's children, one-based as the control counts them.</summary>

@@ -2,13 +2,18 @@
 // a document store under a local folder that stands for one site (SiteUrl, on this machine). The folders at the top
 // of SiteFolder are the document libraries, folders below them are folders, files are documents. Paths and URLs are
 // read server-relative ("/Shared Documents/a.txt") or absolute ("http://localhost/Shared Documents/a.txt").
-// Sign-in succeeds only for the account set up in AccountName/AccountPassword (the domain is not checked); every call
-// on the store throws UnauthorizedAccessException until signed in. The host sets the static settings before it uses
-// the store; the control hands one add-in per map out under "SharePoint2AddIn".
+// Sign-in succeeds only for the account set up in AccountName/AccountPassword (the domain is not checked) and holds
+// for the whole process, as the add-in keeps the user's session; every call on the store throws
+// UnauthorizedAccessException until signed in. The host sets the static settings before it uses the store; the control
+// hands one add-in per map out under "SharePoint2AddIn". Beside each document the site keeps a hidden file
+// ".<name>.xml" (SiteDocument: who has it checked out, its metadata set and values); a library's metadata definition
+// lies in its hidden file ".metadata.xml" (see MetadataStandIn.cs). Hidden files and folders are not listed.
 // Members that no job calls throw NotSupportedException.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Runtime.InteropServices;
 using CorrelateAXLib;
 using SHAREPOINT2Lib;
@@ -25,9 +30,12 @@ namespace CorrelateAXStandIn
         public static string AccountName = "";
         public static string AccountPassword = "";
 
+        private static string _user = "";
+        private static bool _signedIn;
         private string _rootWebUrl;
-        private string _user = "";
-        private bool _signedIn;
+
+        /// <summary>The map that hands this add-in out; its file is the map's document on the site.</summary>
+        internal MapStandIn Map;
 
         public string RootWebUrl { get { return _rootWebUrl ?? SiteUrl; } set { _rootWebUrl = value; } }
         public string UserName { get { return _signedIn ? _user : ""; } }
@@ -45,28 +53,111 @@ namespace CorrelateAXStandIn
         {
             string folder = LocalPath(Path);
             string type = folder == SiteFolderPath ? "8" : "10";
-            return Directory.GetDirectories(folder).OrderBy(d => d, StringComparer.OrdinalIgnoreCase)
+            return Directory.GetDirectories(folder).Where(Listed).OrderBy(d => d, StringComparer.OrdinalIgnoreCase)
                 .Select(d => System.IO.Path.GetFileName(d) + "#" + ServerRelativeUrl(d) + "#" + type).ToArray();
         }
 
         /// <summary>Documents of "path#id" as "title#file#size"; the title is the file name without its extension.</summary>
         public object GetFiles(ref string Path)
         {
-            return Directory.GetFiles(LocalPath(Path)).OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
+            return Directory.GetFiles(LocalPath(Path)).Where(Listed).OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
                 .Select(f => System.IO.Path.GetFileNameWithoutExtension(f) + "#" + System.IO.Path.GetFileName(f) + "#" + new System.IO.FileInfo(f).Length)
                 .ToArray();
         }
 
-        /// <summary>Copies a local file to the document TargetUrl names, or into the folder it names; returns its URL. The metadata is not kept.</summary>
+        /// <summary>Copies a local file to the document TargetUrl names, or into the folder it names, with its metadata; returns its URL.</summary>
         public string UploadToWSS(string TargetUrl, string LocalFile, ICorAxMetadata Metadata)
         {
             string target = LocalPath(TargetUrl);
             if (Directory.Exists(target))
                 target = System.IO.Path.Combine(target, System.IO.Path.GetFileName(LocalFile));
             File.Copy(LocalFile, target, true);
+            var document = new SiteDocument(target);
+            var metadata = Metadata as MetadataStandIn;
+            document.SetName = metadata == null ? "" : metadata.DefinitionSetName;
+            document.Values = metadata == null ? new Dictionary<string, object>() : metadata.Values;
+            document.Save();
             Uri site = new Uri(RootWebUrl);
             return site.GetLeftPart(UriPartial.Authority) + ServerRelativeUrl(target);
         }
+
+        /// <summary>The metadata definition of the library that holds the folder, or null when it has none.</summary>
+        public object GetMetaDataDefinitions(string FolderUrl)
+        {
+            for (string folder = LocalPath(FolderUrl); folder.Length > SiteFolderPath.Length; folder = System.IO.Path.GetDirectoryName(folder))
+            {
+                string file = System.IO.Path.Combine(folder, ".metadata.xml");
+                if (File.Exists(file))
+                {
+                    var definition = new XmlDocument();
+                    definition.LoadXml(File.ReadAllText(file));
+                    return new MetadataDefStandIn(definition.DocumentElement);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The metadata the site keeps with a document, or null when it has none.</summary>
+        internal ICorAxMetadata MetadataOf(string documentUrl)
+        {
+            string file = LocalPath(documentUrl);
+            var document = new SiteDocument(file);
+            var definition = GetMetaDataDefinitions(documentUrl.Substring(0, documentUrl.LastIndexOf('/') + 1)) as MetadataDefStandIn;
+            if (definition == null || document.SetName == "")
+                return null;
+            var metadata = new MetadataStandIn((MetadataDefSetsStandIn)definition.DefinitionSets, document.SetName);
+            metadata.Values = document.Values;
+            return metadata;
+        }
+
+        public void SetMetadataOnKmap() { Map.Metadata = MetadataOf(MapUrl); }
+
+        // The map's check-out state is its document's on the site.
+        private string MapUrl { get { return Map != null && Map.FilePath.Contains("://") ? Map.FilePath : null; } }
+        public bool CanAddToSharePoint { get { return _signedIn; } }
+        public bool CanCheckOut { get { return MapUrl != null && CanCheckOutDocument(MapUrl); } }
+        public bool CanCheckIn { get { return MapUrl != null && IsCheckedOutToMe(MapUrl); } }
+        public bool CanUndoCheckOut { get { return CanCheckIn; } }
+        public void CheckOut(CrAddInCommandFlags Flags) { CheckOutDocument(MapUrl); }
+        public void CheckIn(CrCheckInActionFlags Action, string Comment, CrAddInCommandFlags Flags) { CheckInDocument(MapUrl); }
+        public void UndoCheckOut(CrAddInCommandFlags Flags) { CheckInDocument(MapUrl); }
+
+        internal bool CanCheckOutDocument(string url)
+        {
+            return _signedIn && FileInfo(url) && new SiteDocument(LocalPath(url)).CheckedOutBy == "";
+        }
+
+        internal bool IsCheckedOutToMe(string url)
+        {
+            return _signedIn && FileInfo(url) && string.Equals(new SiteDocument(LocalPath(url)).CheckedOutBy, _user, StringComparison.OrdinalIgnoreCase);
+        }
+
+        internal void CheckOutDocument(string url)
+        {
+            if (!CanCheckOutDocument(url))
+                throw new InvalidOperationException(url + " can't be checked out.");
+            SetCheckedOutBy(url, _user);
+        }
+
+        /// <summary>Check-in and undoing a check-out both end the user's check-out.</summary>
+        internal void CheckInDocument(string url)
+        {
+            if (!IsCheckedOutToMe(url))
+                throw new InvalidOperationException(url + " is not checked out to " + _user + ".");
+            SetCheckedOutBy(url, "");
+        }
+
+        private void SetCheckedOutBy(string url, string user)
+        {
+            var document = new SiteDocument(LocalPath(url));
+            document.CheckedOutBy = user;
+            document.Save();
+        }
+
+        /// <summary>The local file of a document on the site.</summary>
+        internal string LocalFile(string url) { return LocalPath(url); }
+
+        private static bool Listed(string path) { return !System.IO.Path.GetFileName(path).StartsWith("."); }
 
         private bool SignIn(string user, string password)
         {
@@ -117,28 +208,56 @@ namespace CorrelateAXStandIn
             return (SitePath == "" ? "" : "/" + SitePath) + relative;
         }
 
-        public bool CanAddToSharePoint { get { throw new NotSupportedException(); } }
-        public bool CanCheckIn { get { throw new NotSupportedException(); } }
-        public bool CanCheckOut { get { throw new NotSupportedException(); } }
-        public bool CanUndoCheckOut { get { throw new NotSupportedException(); } }
-        public bool CanSyncLocal { get { throw new NotSupportedException(); } }
-        public bool CanTakeLocal { get { throw new NotSupportedException(); } }
-        public bool CanAuditTrail { get { throw new NotSupportedException(); } }
-        public bool CanCreateItem { get { throw new NotSupportedException(); } }
-        public bool CanESignature { get { throw new NotSupportedException(); } }
-        public bool CanInsertFolder { get { throw new NotSupportedException(); } }
-        public bool UseArchive { get { throw new NotSupportedException(); } }
-        public bool UseAuditTrail { get { throw new NotSupportedException(); } }
-        public bool UseESignature { get { throw new NotSupportedException(); } }
-        public bool UseNewProjectUI { get { throw new NotSupportedException(); } }
-        public bool UsePublish { get { throw new NotSupportedException(); } }
-        public string DocumentsLocation { get { throw new NotSupportedException(); } }
-        public string ProjectLocation { get { throw new NotSupportedException(); } }
-        public string SolutionsFilesFolder { get { throw new NotSupportedException(); } }
-        public void CheckIn(CrCheckInActionFlags Action, string Comment, CrAddInCommandFlags Flags) { throw new NotSupportedException(); }
-        public void CheckOut(CrAddInCommandFlags Flags) { throw new NotSupportedException(); }
-        public void UndoCheckOut(CrAddInCommandFlags Flags) { throw new NotSupportedException(); }
-        public void SetMetadataOnKmap() { throw new NotSupportedException(); }
-        public object GetMetaDataDefinitions(string FolderUrl) { throw new NotSupportedException(); }
+        public bool CanSyncLocal { get { return false; } }
+        public bool CanTakeLocal { get { return false; } }
+        public bool CanAuditTrail { get { return false; } }
+        public bool CanCreateItem { get { return false; } }
+        public bool CanESignature { get { return false; } }
+        public bool CanInsertFolder { get { return false; } }
+        public bool UseArchive { get { return false; } }
+        public bool UseAuditTrail { get { return false; } }
+        public bool UseESignature { get { return false; } }
+        public bool UseNewProjectUI { get { return false; } }
+        public bool UsePublish { get { return false; } }
+        public string DocumentsLocation { get { return ""; } }
+        public string ProjectLocation { get { return ""; } }
+        public string SolutionsFilesFolder { get { return ""; } }
+    }
+
+    /// <summary>What the site keeps beside a document in its hidden file: who has it checked out, its metadata set and values.</summary>
+    internal class SiteDocument
+    {
+        private readonly string _stateFile;
+        public string CheckedOutBy = "";
+        public string SetName = "";
+        public Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        public SiteDocument(string file)
+        {
+            _stateFile = Path.Combine(Path.GetDirectoryName(file), "." + Path.GetFileName(file) + ".xml");
+            if (File.Exists(_stateFile))
+            {
+                var state = new XmlDocument();
+                state.LoadXml(File.ReadAllText(_stateFile));
+                CheckedOutBy = state.DocumentElement.GetAttribute("checkedOutBy");
+                SetName = state.DocumentElement.GetAttribute("set");
+                MapStandIn.ReadAttributes(state.DocumentElement, Values);
+            }
+        }
+
+        public void Save()
+        {
+            using (XmlWriter w = XmlWriter.Create(_stateFile))
+            {
+                w.WriteStartElement("document");
+                w.WriteAttributeString("checkedOutBy", CheckedOutBy);
+                w.WriteAttributeString("set", SetName);
+                MapStandIn.WriteAttributes(w, Values);
+                w.WriteEndElement();
+            }
+        }
+
+        /// <summary>Removes the document's hidden file with the document.</summary>
+        public void Delete() { File.Delete(_stateFile); }
     }
 }
