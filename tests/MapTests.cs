@@ -4,14 +4,14 @@ using System.Linq;
 using Correlate.NET;
 using CorrelateAXLib;
 using CorrelateAXStandIn;
-using SHAREPOINT2Lib;
 using Xunit;
 
 /// <summary>
 /// The map jobs of Correlate.NET on the control's stand-in. Files live in a folder under /var/tmp that the maps name the
 /// Windows way, as a share (\\var\tmp\...; MONO_IOMAP=all maps it back): a FileSystem repository over the folder and a
-/// SharePoint (SPS2003) repository over its "site" subfolder are read into CKUtil.Repos once.
+/// SharePoint (SPS2003) repository over the add-in stand-in's site http://localhost are read into CKUtil.Repos once.
 /// </summary>
+[Collection("SharePoint2AddIn stand-in")]
 public class MapTests : IClassFixture<MapTests.MapFolder>
 {
     public class MapFolder : IDisposable
@@ -26,20 +26,13 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
             Directory.CreateDirectory(Path.Combine(Dir, "site"));
             var list = new CKRepositoryList(null);
             list.Add(new CKRepository("Maps", "FileSystem", Win, "", "", "", true, "", "", false, null), true);
-            list.Add(new CKRepository("Site", "SPS2003", Win + @"\site", "", "", "", true, "", "", true, null), true);
+            list.Add(new CKRepository("Site", "SPS2003", "http://localhost", "alice", "s3cret", "", true, "", "", true, null), true);
             string config = Path.Combine(Dir, "repos.xml");
             list.SaveRepoToXml(config, "Repositories");
             CKUtil.Repos.ReadRepoFromXml(config, "Repositories");
         }
 
         public void Dispose() { Directory.Delete(Dir, true); }
-    }
-
-    /// <summary>The SharePoint add-in's stand-in, allowing check-in and check-out.</summary>
-    public class CheckInAddIn : SharePoint2AddInStandIn, ISharePoint2AddIn
-    {
-        public new bool CanCheckIn { get { return true; } }
-        public new bool CanCheckOut { get { return true; } }
     }
 
     private readonly string _dir;
@@ -224,12 +217,18 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
     [Fact]
     public void SharePointMapReportsItsAttributes()
     {
+        SharePoint2AddInStandIn.SiteUrl = "http://localhost";
+        SharePoint2AddInStandIn.SiteFolder = Path.Combine(_dir, "site");
+        SharePoint2AddInStandIn.AccountName = "alice";
+        SharePoint2AddInStandIn.AccountPassword = "s3cret";
+        Assert.True(CKUtil.Repos.FindTypeByUrl("http://localhost/").Login());
         var map = new CKKMap();
-        ((MapStandIn)map.CX.KMap).AddAddIn("SharePoint2AddIn", new CheckInAddIn());
-        Assert.True(map.SaveAs(_win + @"\site\Plan.kma"));
+        Assert.True(map.SaveAs("http://localhost/Plan.kma"));
 
         Assert.Equal("SPS2003", map.RepoType);
-        Assert.Equal(new object[] { true, true }, new[] { "AllowCheckIn", "AllowCheckOut" }.Select(n => map.GetKMapAttribute(n).Value).ToArray());
-        Assert.Equal(new[] { ".kma", @"\Plan.kma" }, new[] { map.FileExtension, map.RelativePath });
+        Assert.Equal(true, map.GetKMapAttribute("AllowCheckOut").Value);
+        Assert.True(map.CheckOut());
+        Assert.Equal(true, map.GetKMapAttribute("AllowCheckIn").Value);
+        Assert.Equal(new[] { ".kma", "/Plan.kma" }, new[] { map.FileExtension, map.RelativePath });
     }
 }

@@ -1610,7 +1610,7 @@ namespace Correlate.NET
             {
                 if (_item.Metadata != null)
                 {
-                    _item.Metadata = value.Metadata;
+                    _item.Metadata = _meta = value.Metadata;
 
                     CorrelateAXLib.Item MyItem = _corax.KMap.Root;
                     CorrelateAXLib.Items MyChildren = MyItem.Children;
