@@ -1897,7 +1897,7 @@ namespace Correlate.NET
 
                                         string checkedname = CKUtil.CheckName(targetname, sToPath);
 
-                                        if (CKUtil.GetFileExt(sToPath) == "")
+                                        if (CKUtil.GetFileExt(sToPath.Substring(sToPath.LastIndexOfAny(new[] { '\\', '/' }) + 1)) == "")
                                         {
                                             if (!sToPath.EndsWith("\\"))
                                             {
@@ -2162,7 +2162,7 @@ namespace Correlate.NET
                     break;
 
                 case "SPS2003":
-                    _item.ChangeTo(CorrelateAXLib.CrItemType.crCustomItem, this.Name, "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}", newURI);
+                    _item = _item.ChangeTo(CorrelateAXLib.CrItemType.crCustomItem, this.Name, "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}", newURI);
                     rtn = true;
                     break;
                 case "LDDM":
@@ -2193,7 +2193,7 @@ namespace Correlate.NET
                     break;
                 case "SPS2003":
                 {
-                    SharePoint2Node snode = this._item as SharePoint2Node;
+                    SharePoint2Node snode = this._item.AddIn as SharePoint2Node;
 				    if (snode != null)
 				    {
 					    snode.RemoveDocument();
@@ -2242,7 +2242,7 @@ namespace Correlate.NET
                 fullFilePath = parentPath + changeName;
             }
             
-            if (changeName != newName)
+            if (newName != filename)
             {
                 try
                 {
@@ -2387,6 +2387,7 @@ namespace Correlate.NET
                                     }
                                 }
                                 string newfilePath = CopyFileToLocal(destinationPath);
+                                if (newfilePath == "") return false;
                                 ChangeDocumentItem("FileSystem", newfilePath);
                                 CKLog.Log(CKLog.CKLogType.Info, "CKItem", "Copy", "File: (" + oldDestination + ") copied to: " + newfilePath);
                                 return true;
@@ -2618,6 +2619,7 @@ namespace Correlate.NET
                                         }
                                     }
                                     string newfilePath = CopyFileToLocal(destinationPath);
+                                    if (newfilePath == "") return false;
                                     if (ChangeDocumentItem("FileSystem", newfilePath))
                                     {
                                         CKLog.Log(CKLog.CKLogType.Info, "CKKMap", "Move", "File (" + this.AbsolutePath + ") is moved to " + newfilePath);
@@ -2705,10 +2707,11 @@ namespace Correlate.NET
                     switch (destRepo.RepoType)
                     {
                         case "FileSystem":
-                        case "MyCorrelateFiles":
-                            fldToBeSaved.Value = false;
+                        case "CorrelateFiles":
                             string oldPath = this.AbsolutePath;
                             string newfilePath = CopyFileToLocal(destinationPath);
+                            if (newfilePath == "") return false;
+                            fldToBeSaved.Value = false;
                             this.ChangeDocumentItem("FileSystem", newfilePath);
                             File.Delete(oldPath);
                             break;

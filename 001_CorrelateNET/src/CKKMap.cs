@@ -1448,7 +1448,7 @@ namespace Correlate.NET
                 }
                 if (File.Exists(path) == false)
                 {
-                  this.SaveAs(path);
+                  if (!this.SaveAs(path)) return false;
                 }
                 else
                 {
@@ -1463,7 +1463,7 @@ namespace Correlate.NET
                   {
                     path = metaUrl + "\\" + newFileName;
                   }
-                  this.SaveAs(path);
+                  if (!this.SaveAs(path)) return false;
                 }
                 CKLog.Log(CKLog.CKLogType.Info, "CKKMap", "Move", fileName + " moved to " + path);
                 return true;
@@ -1598,10 +1598,10 @@ namespace Correlate.NET
                 try
                 {
                   string path = "";
-                  path = metaUrl + "\\" + fileName;
+                  path = metaUrl.EndsWith("\\") ? metaUrl + fileName : metaUrl + "\\" + fileName;
                   if (File.Exists(path) == false)
                   {
-                    this.SaveAs(path);
+                    if (!this.SaveAs(path)) return false;
                   }
                   else
                   {
@@ -1616,7 +1616,7 @@ namespace Correlate.NET
                     {
                       path = metaUrl + "\\" + newFileName;
                     }
-                    this.SaveAs(path);
+                    if (!this.SaveAs(path)) return false;
                   }
                   if (isSaveAsUsed == true)
                   {

@@ -31,14 +31,14 @@ namespace CorrelateAXStandIn
         public void CheckOut(CrAddInCommandFlags Flags) { _addIn.CheckOutDocument(_url); }
         public void UndoCheckOut(CrAddInCommandFlags Flags) { _addIn.CheckInDocument(_url); }
 
-        /// <summary>Copies the document into a new local folder and gives the local file.</summary>
+        /// <summary>Copies the document into a new local folder and gives the local file, named the Windows way as the add-in does.</summary>
         public string TakeLocal(CrTakeLocalAction Action, int Flags)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string local = Path.Combine(folder, Path.GetFileName(_addIn.LocalFile(_url)));
             File.Copy(_addIn.LocalFile(_url), local);
-            return local;
+            return local.Replace('/', '\\');
         }
 
         public void CopyToFileSystem(string Destination) { File.Copy(_addIn.LocalFile(_url), Destination); }
