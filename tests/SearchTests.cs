@@ -42,12 +42,14 @@ public sealed class SearchServerFixture : IDisposable
     }
 }
 
-public class SearchTests : IClassFixture<SearchServerFixture>
+public class SearchTests : IClassFixture<SearchServerFixture>, IDisposable
 {
     private const string GoogleKey = @"Software\Google\Google Desktop\API";
     private const string SharePointKey = @"Software\Wow6432Node\Correlate\Correlate Client\Extensions\{D2FBD6A0-941C-4488-A85E-803D855EE208}";
     private readonly CrKmpSearchService.Program.ManagedClass _search = new CrKmpSearchService.Program.ManagedClass();
     private readonly string _file = Path.GetTempFileName();
+
+    public void Dispose() { File.Delete(_file); }
 
     [Fact]
     public void GoogleDesktopSearchWritesTheHitsAndNeedsItsKey()
