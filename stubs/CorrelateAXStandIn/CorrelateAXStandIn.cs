@@ -33,15 +33,12 @@ namespace CorrelateAXStandIn
                 outer => Marshal.GetIUnknownForObject(new CorrelateAXStandIn()));
         }
 
-        /// <summary>The DMS last chosen with SetDmsSelection.</summary>
-        public string DmsSelection { get; private set; }
-
         public KMap KMap { get { return _map; } }
         public string Solutions { get { return _solutions; } set { _solutions = value ?? ""; } }
         public string LicenseKey { get { return ""; } set { } }
         public string LicenseKeyTemp { get { return ""; } set { } }
         public string CompanyName { get { return _companyName; } set { _companyName = value ?? ""; } }
-        public void SetDmsSelection(string DMS) { DmsSelection = DMS; }
+        public void SetDmsSelection(string DMS) { }
         public bool ValidateLicense(string pbstrLic, string company) { return false; }
 
         public void UpdateExtensions() { throw new NotSupportedException(); }

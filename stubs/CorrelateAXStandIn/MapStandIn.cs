@@ -49,7 +49,7 @@ namespace CorrelateAXStandIn
         // A map on the SharePoint site is read and written through the add-in's store.
         private string LocalFile(string path)
         {
-            return path.Contains("://") ? SharePoint.LocalFile(path) : path;
+            return path.Contains("://") ? SharePoint.LocalPath(path) : path;
         }
 
         internal ItemStandIn Selected;

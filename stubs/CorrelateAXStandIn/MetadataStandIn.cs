@@ -144,14 +144,6 @@ namespace CorrelateAXStandIn
         public CorAxMetadataDefSets Definition { get { return _sets; } }
         public CorAxMetadataFields MetadataFields { get { return _fields; } }
 
-        /// <summary>A copy with the same values, as a document keeps its own.</summary>
-        public MetadataStandIn Copy()
-        {
-            var copy = new MetadataStandIn(_sets, DefinitionSetName);
-            copy.Values = Values;
-            return copy;
-        }
-
         /// <summary>The values by field name, to keep them with a document.</summary>
         public Dictionary<string, object> Values
         {

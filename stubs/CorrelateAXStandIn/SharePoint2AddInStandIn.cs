@@ -154,9 +154,6 @@ namespace CorrelateAXStandIn
             document.Save();
         }
 
-        /// <summary>The local file of a document on the site.</summary>
-        internal string LocalFile(string url) { return LocalPath(url); }
-
         private static bool Listed(string path) { return !System.IO.Path.GetFileName(path).StartsWith("."); }
 
         private bool SignIn(string user, string password)
@@ -176,7 +173,7 @@ namespace CorrelateAXStandIn
         private static string SitePath { get { return Uri.UnescapeDataString(new Uri(SiteUrl).AbsolutePath).Trim('/'); } }
 
         /// <summary>The local path of a server-relative or absolute URL on the site ("#..." cut off).</summary>
-        private string LocalPath(string url)
+        internal string LocalPath(string url)
         {
             if (!_signedIn || !IsSite())
                 throw new UnauthorizedAccessException("Not signed in to " + RootWebUrl + ".");

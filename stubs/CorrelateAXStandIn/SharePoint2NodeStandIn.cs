@@ -36,16 +36,16 @@ namespace CorrelateAXStandIn
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string local = Path.Combine(folder, Path.GetFileName(_addIn.LocalFile(_url)));
-            File.Copy(_addIn.LocalFile(_url), local);
+            string local = Path.Combine(folder, Path.GetFileName(_addIn.LocalPath(_url)));
+            File.Copy(_addIn.LocalPath(_url), local);
             return local.Replace('/', '\\');
         }
 
-        public void CopyToFileSystem(string Destination) { File.Copy(_addIn.LocalFile(_url), Destination); }
+        public void CopyToFileSystem(string Destination) { File.Copy(_addIn.LocalPath(_url), Destination); }
 
         public void RemoveDocument()
         {
-            string file = _addIn.LocalFile(_url);
+            string file = _addIn.LocalPath(_url);
             new SiteDocument(file).Delete();
             File.Delete(file);
         }
@@ -66,6 +66,6 @@ namespace CorrelateAXStandIn
             }
         }
 
-        private string CheckedOutBy { get { return new SiteDocument(_addIn.LocalFile(_url)).CheckedOutBy; } }
+        private string CheckedOutBy { get { return new SiteDocument(_addIn.LocalPath(_url)).CheckedOutBy; } }
     }
 }
