@@ -12,6 +12,62 @@ namespace CorrelateAXLib {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     public class CorrelateAXClass : ICorrelateAX, CorrelateAX, KMapEvents_Event, ICorPrintManager, ICorLicenseManager, FindEvents_Event, IFindAllSink_Event {
         
+        public virtual extern event KMapEvents_MapNewEventHandler MapNew;
+        
+        public virtual extern event KMapEvents_MapOpenedEventHandler MapOpened;
+        
+        public virtual extern event KMapEvents_MapSavedEventHandler MapSaved;
+        
+        public virtual extern event KMapEvents_MapClosingEventHandler MapClosing;
+        
+        public virtual extern event KMapEvents_MapClosedEventHandler MapClosed;
+        
+        public virtual extern event KMapEvents_MapChangedEventHandler MapChanged;
+        
+        public virtual extern event KMapEvents_PathChangedEventHandler PathChanged;
+        
+        public virtual extern event KMapEvents_SelectionChangedEventHandler SelectionChanged;
+        
+        public virtual extern event KMapEvents_ControlDestroyingEventHandler ControlDestroying;
+        
+        public virtual extern event KMapEvents__DragEnterEventHandler _DragEnter;
+        
+        public virtual extern event KMapEvents__BeforeDropEventHandler _BeforeDrop;
+        
+        public virtual extern event KMapEvents__EditInPlaceChangedEventHandler _EditInPlaceChanged;
+        
+        public virtual extern event KMapEvents_OnContextMenuEventHandler OnContextMenu;
+        
+        public virtual extern event KMapEvents_OnContextMenuRawEventHandler OnContextMenuRaw;
+        
+        public virtual extern event KMapEvents_OnRightClickMenuEventHandler OnRightClickMenu;
+        
+        public virtual extern event KMapEvents_OnMultiSelectionEventHandler OnMultiSelection;
+        
+        public virtual extern event KMapEvents_ItemChangedEventHandler ItemChanged;
+        
+        public virtual extern event KMapEvents_ItemExpandedEventHandler ItemExpanded;
+        
+        public virtual extern event KMapEvents_ItemCollapsedEventHandler ItemCollapsed;
+        
+        public virtual extern event KMapEvents_ItemInsertedEventHandler ItemInserted;
+        
+        public virtual extern event KMapEvents_ItemDeletingEventHandler ItemDeleting;
+        
+        public virtual extern event KMapEvents_ItemActivatingEventHandler ItemActivating;
+        
+        public virtual extern event KMapEvents_ItemActivatedEventHandler ItemActivated;
+        
+        public virtual extern event KMapEvents_AddinsLoadedEventHandler AddinsLoaded;
+        
+        public virtual extern event KMapEvents_BeforeAddinsUnloadEventHandler BeforeAddinsUnload;
+        
+        public virtual extern event KMapEvents_OnGetDialogEventHandler OnGetDialog;
+        
+        public virtual extern event FindEvents_MatchItemEventHandler MatchItem;
+        
+        public virtual extern event IFindAllSink_FindAllEventHandler FindAll;
+        
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(100)]
         public virtual extern void UpdateExtensions();

@@ -13,6 +13,60 @@ namespace CorrelateAXLib
     [ComImport()]
     public class KMapClass : _KMap, KMap, KMapEvents_Event, FindEvents_Event
     {
+        public virtual extern event KMapEvents_MapNewEventHandler MapNew;
+        
+        public virtual extern event KMapEvents_MapOpenedEventHandler MapOpened;
+        
+        public virtual extern event KMapEvents_MapSavedEventHandler MapSaved;
+        
+        public virtual extern event KMapEvents_MapClosingEventHandler MapClosing;
+        
+        public virtual extern event KMapEvents_MapClosedEventHandler MapClosed;
+        
+        public virtual extern event KMapEvents_MapChangedEventHandler MapChanged;
+        
+        public virtual extern event KMapEvents_PathChangedEventHandler PathChanged;
+        
+        public virtual extern event KMapEvents_SelectionChangedEventHandler SelectionChanged;
+        
+        public virtual extern event KMapEvents_ControlDestroyingEventHandler ControlDestroying;
+        
+        public virtual extern event KMapEvents__DragEnterEventHandler _DragEnter;
+        
+        public virtual extern event KMapEvents__BeforeDropEventHandler _BeforeDrop;
+        
+        public virtual extern event KMapEvents__EditInPlaceChangedEventHandler _EditInPlaceChanged;
+        
+        public virtual extern event KMapEvents_OnContextMenuEventHandler OnContextMenu;
+        
+        public virtual extern event KMapEvents_OnContextMenuRawEventHandler OnContextMenuRaw;
+        
+        public virtual extern event KMapEvents_OnRightClickMenuEventHandler OnRightClickMenu;
+        
+        public virtual extern event KMapEvents_OnMultiSelectionEventHandler OnMultiSelection;
+        
+        public virtual extern event KMapEvents_ItemChangedEventHandler ItemChanged;
+        
+        public virtual extern event KMapEvents_ItemExpandedEventHandler ItemExpanded;
+        
+        public virtual extern event KMapEvents_ItemCollapsedEventHandler ItemCollapsed;
+        
+        public virtual extern event KMapEvents_ItemInsertedEventHandler ItemInserted;
+        
+        public virtual extern event KMapEvents_ItemDeletingEventHandler ItemDeleting;
+        
+        public virtual extern event KMapEvents_ItemActivatingEventHandler ItemActivating;
+        
+        public virtual extern event KMapEvents_ItemActivatedEventHandler ItemActivated;
+        
+        public virtual extern event KMapEvents_AddinsLoadedEventHandler AddinsLoaded;
+        
+        public virtual extern event KMapEvents_BeforeAddinsUnloadEventHandler BeforeAddinsUnload;
+        
+        public virtual extern event KMapEvents_OnGetDialogEventHandler OnGetDialog;
+        
+        public virtual extern event FindEvents_MatchItemEventHandler MatchItem;
+        
         
         [DispId(1610743808)]
         public virtual extern bool IsNew {

@@ -129,7 +129,7 @@ namespace CorrelateAXLib {
     [Guid("FA4DCC90-F5C7-4FA1-9F91-976D43701069")]
     [CoClass(typeof(KMapClass))]
     [ComImport()]
-    public interface KMap : _KMap, KMapEvents_Event {
+    public interface KMap : _KMap {
     }
     
     [Guid("4677D370-2010-11D4-AA2B-0090278FF795")]

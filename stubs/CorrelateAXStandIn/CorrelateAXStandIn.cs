@@ -55,5 +55,33 @@ namespace CorrelateAXStandIn
         public void SaveFile(string pPath, string pText) { throw new NotSupportedException(); }
         public string GetImage() { throw new NotSupportedException(); }
         public void SelectRightClickMenu() { throw new NotSupportedException(); }
+
+        // The control's map events (KMapEvents_Event): declared so that a host can subscribe; the stand-in raises none.
+        public event KMapEvents_MapNewEventHandler MapNew;
+        public event KMapEvents_MapOpenedEventHandler MapOpened;
+        public event KMapEvents_MapSavedEventHandler MapSaved;
+        public event KMapEvents_MapClosingEventHandler MapClosing;
+        public event KMapEvents_MapClosedEventHandler MapClosed;
+        public event KMapEvents_MapChangedEventHandler MapChanged;
+        public event KMapEvents_PathChangedEventHandler PathChanged;
+        public event KMapEvents_SelectionChangedEventHandler SelectionChanged;
+        public event KMapEvents_ControlDestroyingEventHandler ControlDestroying;
+        public event KMapEvents__DragEnterEventHandler _DragEnter;
+        public event KMapEvents__BeforeDropEventHandler _BeforeDrop;
+        public event KMapEvents__EditInPlaceChangedEventHandler _EditInPlaceChanged;
+        public event KMapEvents_OnContextMenuEventHandler OnContextMenu;
+        public event KMapEvents_OnContextMenuRawEventHandler OnContextMenuRaw;
+        public event KMapEvents_OnRightClickMenuEventHandler OnRightClickMenu;
+        public event KMapEvents_OnMultiSelectionEventHandler OnMultiSelection;
+        public event KMapEvents_ItemChangedEventHandler ItemChanged;
+        public event KMapEvents_ItemExpandedEventHandler ItemExpanded;
+        public event KMapEvents_ItemCollapsedEventHandler ItemCollapsed;
+        public event KMapEvents_ItemInsertedEventHandler ItemInserted;
+        public event KMapEvents_ItemDeletingEventHandler ItemDeleting;
+        public event KMapEvents_ItemActivatingEventHandler ItemActivating;
+        public event KMapEvents_ItemActivatedEventHandler ItemActivated;
+        public event KMapEvents_AddinsLoadedEventHandler AddinsLoaded;
+        public event KMapEvents_BeforeAddinsUnloadEventHandler BeforeAddinsUnload;
+        public event KMapEvents_OnGetDialogEventHandler OnGetDialog;
     }
 }
