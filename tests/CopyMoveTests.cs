@@ -233,6 +233,12 @@ public class CopyMoveTests : IClassFixture<CopyMoveTests.Folders>
         Assert.Equal(new[] { false, false }, new[] { doc.Copy(Missing, "f.txt", null), doc.Move(Missing, "f.txt", null) });
         Assert.Equal(new object[] { _win + @"\f.txt", true }, new object[] { doc.AbsolutePath, File.Exists(Path.Combine(_dir, "f.txt")) });
 
+        string name = _name + ".txt";
+        File.WriteAllText(Path.Combine(_library, name), "sheet");
+        CKItem onSite = DocumentMap().RootItem.AddDocumentItem("SPS2003", "/Shared Documents/" + name, "doc", "Sheet");
+        Assert.False(onSite.Copy(Missing, name, null));
+        Assert.Equal(SiteUrl + "/Shared Documents/" + name, onSite.AbsolutePath);
+
         Directory.CreateDirectory(Path.Combine(_dir, "v1.2", "Docs"));
         Assert.Equal(_win + @"\v1.2\Docs\F.txt", doc.CopyFileToLocal(_win + @"\v1.2\Docs"));
     }

@@ -207,6 +207,7 @@ public class CorrelateNetToolTests
         string custom = "<cor_cf href='C:\\maps\\m.kma'><item type='custom' clsid='{76CE5811-B4E6-4A9A-B3DD-F1C584B4721B}'>"
             + "<text>Contract</text><customAttributes><DDOC_FileName>Contract.doc</DDOC_FileName></customAttributes></item></cor_cf>";
         Assert.Equal(custom, CKUtil.GetValueFromCorrelateXml(custom, CKUtil.ObjectReturnValue.URL));
+        Assert.Equal("Contract", CKUtil.GetValueFromCorrelateXml(custom, CKUtil.ObjectReturnValue.Name));
 
         Assert.Equal("File type not found", CKUtil.GetValueFromCorrelateXml("<cor_cf><item type='relation'/></cor_cf>", CKUtil.ObjectReturnValue.Name));
         Assert.Equal("", CKUtil.GetValueFromCorrelateXml("not xml", CKUtil.ObjectReturnValue.URL));

@@ -130,6 +130,22 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
         File.Delete(copy);
         Assert.Equal("Plan.v1.kma", reopened.GetFilename());
 
+        // A CKKMap that takes a map of no repository, another map or a new one reports each one's own repository.
+        Assert.Equal("FileSystem", reopened.RepoType);
+        string loose = @"\var\tmp\loose-" + Guid.NewGuid().ToString("N") + ".kma";
+        Assert.True(reopened.SaveAs(loose));
+        Assert.Equal(new[] { "", "" }, new[] { reopened.RepoType, reopened.RelativePath });
+        Assert.True(reopened.Open(file, CKKMap.CKKMapOpenFlag.ReadOnly));
+        Assert.Equal(new[] { "FileSystem", @"\Plan.v1.kma" }, new[] { reopened.RepoType, reopened.RelativePath });
+        Assert.True(reopened.Open(loose, CKKMap.CKKMapOpenFlag.ReadWrite));
+        Assert.Equal("", reopened.RepoType);
+        reopened.RootItem.AddTextItem("is", "Loose");
+        reopened.Save();
+        Assert.Contains("Loose", File.ReadAllText(loose.Replace('\\', '/')));
+        File.Delete(loose.Replace('\\', '/'));
+        map.New();
+        Assert.Equal("", map.RepoType);
+
         var missing = new CKKMap();
         Assert.False(missing.Open(_win + @"\Missing.kma", CKKMap.CKKMapOpenFlag.ReadOnly));
         Assert.True(missing.IsNew);

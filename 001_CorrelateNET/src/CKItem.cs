@@ -1851,6 +1851,7 @@ namespace Correlate.NET
                             catch (Exception e)
                             {
                                 var x = e.Message;
+                                destination = "";
                             }
                         }
                     }
@@ -2453,6 +2454,7 @@ namespace Correlate.NET
                                     destinationPath = destinationPath + @"TempFiles\";
                                 }
                                 string checkedOutPath = CopyFileToLocal(destinationPath);
+                                if (checkedOutPath == "") return false;
                                 if (!ChangeDocumentItem("FileSystem", checkedOutPath))
                                 {
                                     CKLog.Log(CKLog.CKLogType.Error, "CKItem", "Copy", "Copying item failed, could not change item references");

@@ -43,6 +43,10 @@ namespace Correlate.NET
 
     public void New()
     {
+      repo = null;
+      _kattr = null;
+      _kprop = null;
+
       if (corax.Solutions != "")
       {
         corax.Solutions = "Blank.kms";
@@ -463,6 +467,10 @@ namespace Correlate.NET
 
     public bool Open(string uri, CKKMapOpenFlag flag)
     {
+      repo = null;
+      _kattr = null;
+      _kprop = null;
+
       string sURI = "";
 
       CKRepository type = CKUtil.Repos.FindTypeByUrl(uri);
@@ -596,7 +604,7 @@ namespace Correlate.NET
               {
                 CKRepository r = CKUtil.Repos.FindTypeByUrl(sURI);
 
-                if (r.IsDMS)
+                if (r != null && r.IsDMS)
                 {
                   corax.KMap.Open(sURI, CorrelateAXLib.CrOpenFlags.crOpenReadOnly, nada);
                   this.CheckOut();
@@ -1339,6 +1347,10 @@ namespace Correlate.NET
     ///    );
     public bool SaveAs(string uri)
     {
+      repo = null;
+      _kattr = null;
+      _kprop = null;
+
       try
       {
         corax.KMap.SaveAs(uri, CorrelateAXLib.CrSaveFlags.crSaveDefault);

@@ -389,7 +389,7 @@ namespace Correlate.NET
                     {
                         if (returnValue == ObjectReturnValue.Name)
                         {
-                            result = item.FirstChild.NextSibling.InnerText;
+                            result = item.FirstChild.InnerText;
                         }
                         if (returnValue == ObjectReturnValue.URL)
                         {
