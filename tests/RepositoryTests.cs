@@ -20,24 +20,24 @@ public class RepositoryTests : IDisposable
 
     public void Dispose() { Directory.Delete(_folder, true); }
 
-    /// <summary>Sets the stand-in up on a site folder: libraries "Archive" and "Shared Documents" (summary.txt, Reports\q1.txt).</summary>
-    private string Site()
+    /// <summary>Sets the stand-in up on a site folder: libraries "Archive" and "Shared Documents" (summary.txt, Reports\Q1\q1.txt).</summary>
+    private string Site(string siteUrl = SiteUrl)
     {
         string site = Path.Combine(_folder, "site");
-        Directory.CreateDirectory(Path.Combine(site, "Shared Documents", "Reports"));
+        Directory.CreateDirectory(Path.Combine(site, "Shared Documents", "Reports", "Q1"));
         Directory.CreateDirectory(Path.Combine(site, "Archive"));
         File.WriteAllText(Path.Combine(site, "Shared Documents", "summary.txt"), "sum");
-        File.WriteAllText(Path.Combine(site, "Shared Documents", "Reports", "q1.txt"), "q1");
-        SharePoint2AddInStandIn.SiteUrl = SiteUrl;
+        File.WriteAllText(Path.Combine(site, "Shared Documents", "Reports", "Q1", "q1.txt"), "q1");
+        SharePoint2AddInStandIn.SiteUrl = siteUrl;
         SharePoint2AddInStandIn.SiteFolder = site;
         SharePoint2AddInStandIn.AccountName = "alice";
         SharePoint2AddInStandIn.AccountPassword = "s3cret";
         return site;
     }
 
-    private static CKRepository SiteRepo(string password)
+    private static CKRepository SiteRepo(string password, string siteUrl = SiteUrl)
     {
-        return new CKRepository("Team site", "SPS2003", SiteUrl, "alice", password, "", true, null);
+        return new CKRepository("Team site", "SPS2003", siteUrl, "alice", password, "", true, null);
     }
 
     private static string[] Names(CKResources resources)
@@ -87,18 +87,27 @@ public class RepositoryTests : IDisposable
         Assert.False(SiteRepo("wrong").TestCredentials());
     }
 
-    [Fact]
-    public void BrowsesTheSiteLibrariesFoldersAndDocuments()
+    [Theory]
+    [InlineData(SiteUrl)]
+    [InlineData("http://team.localhost/sites/team")]
+    public void BrowsesTheSiteAndFindsWhereItsDocumentItemsAre(string siteUrl)
     {
-        Site();
-        CKRepository repo = SiteRepo("s3cret");
+        string site = Site(siteUrl), path = new Uri(siteUrl).AbsolutePath.TrimEnd('/');
+        CKRepository repo = SiteRepo("s3cret", siteUrl);
         repo.TR.Populate();
         Assert.Equal(new[] { "Archive", "Shared Documents" }, Names(repo.TR));
-        var doc = (CKDocumentResource)repo.TR.FindResouceByCRL("Shared Documents#Reports#q1");
-        Assert.Equal(SiteUrl + "/Shared Documents/Reports/q1.txt", doc.AbsolutUrl);
-        Assert.True(repo.FolderExists("Shared Documents/Reports"));
-        Assert.True(repo.FileExists("summary.txt", "Shared Documents"));
-        Assert.False(repo.FileExists("nope.txt", "Shared Documents"));
+        var doc = (CKDocumentResource)repo.TR.FindResouceByCRL("Shared Documents#Reports#Q1#q1");
+        Assert.Equal(siteUrl + "/Shared Documents/Reports/Q1/q1.txt", doc.AbsolutUrl);
+        Assert.True(repo.FolderExists(path + "/Shared Documents/Reports"));
+        Assert.True(repo.FileExists("summary.txt", path + "/Shared Documents"));
+        Assert.False(repo.FileExists("nope.txt", path + "/Shared Documents"));
+
+        if (CKUtil.Repos.Cast<CKRepository>().All(r => r.URI != siteUrl))
+            CKUtil.Repos.Add(repo, true);
+        CKItem item = new CKKMap().RootItem.AddDocumentItem("SPS2003", path + "/Shared Documents/summary.txt", "doc", "summary.txt");
+        Assert.Equal(new object[] { siteUrl, "/Shared Documents/summary.txt", true }, new object[] { item.ServerUrl, item.RelativePath, item.FileExists });
+        File.Delete(Path.Combine(site, "Shared Documents", "summary.txt"));
+        Assert.False(item.FileExists);
     }
 
     [Fact]

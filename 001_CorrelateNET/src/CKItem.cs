@@ -290,7 +290,7 @@ namespace Correlate.NET
                                             int s = root2.IndexOf("/", p);
                                             if (s >= 0)
                                             {
-                                                url = root2.Substring(s);
+                                                url = root2.Remove(s);
                                             }
                                             else
                                             {
@@ -595,7 +595,7 @@ namespace Correlate.NET
                                                 int s = root2.IndexOf("/", p);
                                                 if (s >= 0)
                                                 {
-                                                    url = root2.Substring(s);
+                                                    url = root2.Remove(s);
                                                 }
                                                 else
                                                 {
@@ -722,7 +722,7 @@ namespace Correlate.NET
                                     if (repo != null)
                                     {
                                         string root = repo.URI;
-                                        o = full.Substring(root.Length);
+                                        o = AbsolutePath.Substring(root.Length);
                                     }
                                     else
                                     {

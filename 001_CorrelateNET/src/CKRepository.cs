@@ -896,6 +896,10 @@ namespace Correlate.NET
                         if (_addinsp2 != null)
                         {
                             folder = "";
+                            if (foldername.StartsWith(this.Server + "/"))
+                            {
+                                foldername = foldername.Substring(this.Server.Length);
+                            }
                             if (foldername.Length > 0 && (@"/" != foldername[0].ToString()))
                             {
                                 folder = "/" + foldername;

@@ -48,13 +48,14 @@ namespace CorrelateAXStandIn
         public bool FolderInfo(string FolderUrl) { return Directory.Exists(LocalPath(FolderUrl)); }
         public bool FileInfo(string FileUrl) { return File.Exists(LocalPath(FileUrl)); }
 
-        /// <summary>Folders of "path#id": the libraries ("name#url#8") at the site's root, else "name#url#10".</summary>
+        /// <summary>Folders of "path#id": the libraries ("name#url#8", url from the server's root) at the site's root, else
+        /// "name#url#10" (url from the site's root).</summary>
         public object GetFolders(ref string Path)
         {
             string folder = LocalPath(Path);
-            string type = folder == SiteFolderPath ? "8" : "10";
+            bool libraries = folder == SiteFolderPath;
             return Directory.GetDirectories(folder).Where(Listed).OrderBy(d => d, StringComparer.OrdinalIgnoreCase)
-                .Select(d => System.IO.Path.GetFileName(d) + "#" + ServerRelativeUrl(d) + "#" + type).ToArray();
+                .Select(d => System.IO.Path.GetFileName(d) + "#" + (libraries ? ServerRelativeUrl(d) + "#8" : SiteRelativeUrl(d) + "#10")).ToArray();
         }
 
         /// <summary>Documents of "path#id" as "title#file#size"; the title is the file name without its extension.</summary>
@@ -201,8 +202,13 @@ namespace CorrelateAXStandIn
         /// <summary>"/site path/library/folder/..." of a local path inside the site folder.</summary>
         private static string ServerRelativeUrl(string local)
         {
-            string relative = System.IO.Path.GetFullPath(local).Substring(SiteFolderPath.Length).Replace(System.IO.Path.DirectorySeparatorChar, '/');
-            return (SitePath == "" ? "" : "/" + SitePath) + relative;
+            return (SitePath == "" ? "" : "/" + SitePath) + SiteRelativeUrl(local);
+        }
+
+        /// <summary>"/library/folder/..." of a local path inside the site folder.</summary>
+        private static string SiteRelativeUrl(string local)
+        {
+            return System.IO.Path.GetFullPath(local).Substring(SiteFolderPath.Length).Replace(System.IO.Path.DirectorySeparatorChar, '/');
         }
 
         public bool CanSyncLocal { get { return false; } }
