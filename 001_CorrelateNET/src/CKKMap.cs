@@ -36,6 +36,16 @@ namespace Correlate.NET
       _kprop = null;
     }
 
+    /// <summary>
+    /// Forget the repository and attribute lists looked up for the map that the control held before
+    /// </summary>
+    private void ClearMapCache()
+    {
+      repo = null;
+      _kattr = null;
+      _kprop = null;
+    }
+
     public CorrelateAXLib.CorrelateAX CX
     {
       get { return corax; }
@@ -43,9 +53,7 @@ namespace Correlate.NET
 
     public void New()
     {
-      repo = null;
-      _kattr = null;
-      _kprop = null;
+      ClearMapCache();
 
       if (corax.Solutions != "")
       {
@@ -467,9 +475,7 @@ namespace Correlate.NET
 
     public bool Open(string uri, CKKMapOpenFlag flag)
     {
-      repo = null;
-      _kattr = null;
-      _kprop = null;
+      ClearMapCache();
 
       string sURI = "";
 
@@ -1347,9 +1353,7 @@ namespace Correlate.NET
     ///    );
     public bool SaveAs(string uri)
     {
-      repo = null;
-      _kattr = null;
-      _kprop = null;
+      ClearMapCache();
 
       try
       {

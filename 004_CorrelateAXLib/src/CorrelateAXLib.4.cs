@@ -67,7 +67,6 @@ namespace CorrelateAXLib
         
         public virtual extern event FindEvents_MatchItemEventHandler MatchItem;
         
-        
         [DispId(1610743808)]
         public virtual extern bool IsNew {
             [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
