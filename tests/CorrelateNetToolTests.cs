@@ -68,6 +68,7 @@ public class CorrelateNetToolTests
         {
             using (RegistryKey sp = Registry.CurrentUser.CreateSubKey(SharePointExt))
             using (RegistryKey lddm = Registry.CurrentUser.CreateSubKey(LddmExt))
+            using (Registry.CurrentUser.CreateSubKey(Client + @"\Extensions\{00000000-0000-0000-0000-000000000000}")) // no Title, no Load
             {
                 sp.SetValue("Title", "SharePoint");
                 sp.SetValue("Load", 0, RegistryValueKind.DWord);
@@ -75,10 +76,11 @@ public class CorrelateNetToolTests
                 lddm.SetValue("Load", "1", RegistryValueKind.String);
 
                 var listed = new CKAddins().Cast<CKAddin>().ToDictionary(a => a.Name, a => a.IsLoaded);
-                Assert.Equal(new Dictionary<string, bool> { { "SharePoint", false }, { "LDDM", true } }, listed);
+                Assert.Equal(new Dictionary<string, bool> { { "SharePoint", false }, { "LDDM", true }, { "", false } }, listed);
 
                 var sharePoint = new CKAddin("SharePoint", false);
                 Assert.True(sharePoint.Load());
+                Assert.True(sharePoint.IsLoaded);
                 Assert.False(sharePoint.Load()); // already loaded
                 Assert.Equal(1, sp.GetValue("Load"));
                 Assert.Equal(RegistryValueKind.DWord, sp.GetValueKind("Load"));
@@ -177,6 +179,9 @@ public class CorrelateNetToolTests
         for (int i = 1; i <= 10; i++)
             File.WriteAllText(Path.Combine(dir, "a_" + i + ".txt"), "");
         Assert.Equal("a_11.txt", CKUtil.CheckName("a.txt", dir + "\\")); // past "_9" the number grows a digit
+        File.WriteAllText(Path.Combine(dir, "README"), "");
+        File.WriteAllText(Path.Combine(dir, "README_1"), "");
+        Assert.Equal("README_2", CKUtil.CheckName("README", dir));
 
         Directory.CreateDirectory(Path.Combine(dir, "my_f"));
         Directory.CreateDirectory(Path.Combine(dir, "my_f_1"));

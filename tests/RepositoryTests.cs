@@ -52,7 +52,9 @@ public class RepositoryTests : IDisposable
         list.Add(new CKRepository("Local", "FileSystem", @"C:\Documents", "", "", "", true, null), true);
         list.Add(new CKRepository("Maps", "CorrelateFiles", @"\\fileserver\maps", "bob", "pw 2", "", false, null), true);
         list.Add(new CKRepository("Team site", "SPS2003", SiteUrl, "alice", "s3cret", "", true, "Cabinet", "42", true, null), true);
+        list.Add(new CKRepository("Archive", "SPS2003", "http://archive", "", "", "", true, "", null, true, null), true);
         string file = Path.Combine(_folder, "repos.xml");
+        File.WriteAllText(file, "<?xml version=\"1.0\"?><CorrelateConfig/>");
         Assert.True(list.SaveRepoToXml(file, "FileRepository"));
 
         var back = new CKRepositoryList(null);
@@ -85,6 +87,11 @@ public class RepositoryTests : IDisposable
         Assert.True(repo.LogOut());
         Assert.False(repo.IsLoggedIn);
         Assert.False(SiteRepo("wrong").TestCredentials());
+
+        // A repository given a control works through that control's add-in.
+        var control = new CorrelateAXLib.CorrelateAX();
+        ((SHAREPOINT2Lib.ISharePoint2AddIn)control.KMap["SharePoint2AddIn"]).RootWebUrl = "http://elsewhere";
+        Assert.False(new CKRepository("Team site", "SPS2003", SiteUrl, "alice", "s3cret", "", true, "", "", true, null, control).IsValidServer);
     }
 
     [Theory]
@@ -98,6 +105,8 @@ public class RepositoryTests : IDisposable
         Assert.Equal(new[] { "Archive", "Shared Documents" }, Names(repo.TR));
         var doc = (CKDocumentResource)repo.TR.FindResouceByCRL("Shared Documents#Reports#Q1#q1");
         Assert.Equal(siteUrl + "/Shared Documents/Reports/Q1/q1.txt", doc.AbsolutUrl);
+        Assert.Equal(new CKResource[] { null, null }, new[] { repo.TR.FindResouceByCRL("summary.txt"), repo.TR.FindResouceByCRL("Shared Documents#Nope#q1") });
+        Assert.Equal(new Uri(siteUrl).GetLeftPart(UriPartial.Authority), repo.AbsoluteRootUrl);
         Assert.True(repo.FolderExists(path + "/Shared Documents/Reports"));
         Assert.True(repo.FileExists("summary.txt", path + "/Shared Documents"));
         Assert.False(repo.FileExists("nope.txt", path + "/Shared Documents"));

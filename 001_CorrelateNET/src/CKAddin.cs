@@ -69,11 +69,11 @@ namespace Correlate.NET
 
                     if (Extention != null)
                     {
-                        String subkeyValue = Extention.GetValue("Title").ToString(); //Title key
+                        String subkeyValue = Extention.GetValue("Title", "").ToString(); //Title key
 
                         if (subkeyValue == Name) //It is this addin
                         {
-                            String loadValue = Extention.GetValue("Load").ToString(); //Load key
+                            String loadValue = Extention.GetValue("Load", "").ToString(); //Load key
 
                             //Setting to load
                             if (load)
@@ -96,6 +96,7 @@ namespace Correlate.NET
                                         {
                                             Extention.SetValue("Load", "1", RegistryValueKind.String);
                                         }
+                                        _isLoaded = true;
 
                                         return true;
                                     }
@@ -126,6 +127,7 @@ namespace Correlate.NET
                                         {
                                             Extention.SetValue("Load", "0", RegistryValueKind.String);
                                         }
+                                        _isLoaded = false;
 
                                         return true;
                                     }

@@ -35,8 +35,9 @@ namespace Correlate.NET
             {                               
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Wow6432Node\Correlate\Correlate Client\Extensions\"+plugin);
 
-                String title = key.GetValue("Title").ToString();
-                String load = key.GetValue("Load").ToString();
+                String title = key.GetValue("Title", "").ToString();
+                String load = key.GetValue("Load", "").ToString();
+                key.Close();
                 Boolean bLoad = false;
                 if (load == "1")
                     bLoad = true;
@@ -44,6 +45,7 @@ namespace Correlate.NET
                 CKAddin add = new CKAddin(title, bLoad);
                 Add(add);
             }
+            pluginKey.Close();
 
             return true;
         }

@@ -72,7 +72,7 @@ namespace Correlate.NET
             : this(name, repotype, uri, username, password, domain, isActive, topotype, id, topologyonly, parent)
         {
             _corax = ca;
-
+            Init();
         }
         #endregion Constructors
 
@@ -253,6 +253,10 @@ namespace Correlate.NET
                                     root = _uri.Substring(0, m + 1);
                                 }
                             }
+                            else
+                            {
+                                root = _uri.Substring(0, l);
+                            }
                         }
                         break;
                     default:
@@ -345,7 +349,7 @@ namespace Correlate.NET
         {
             get
             {
-                return CKUtil.GlobalOnline;
+                return !CKUtil.GlobalOnline;
             }
         }
        
@@ -700,6 +704,8 @@ namespace Correlate.NET
                                             startpos = 0;
                                             isreadable = true;
                                             j0 = 0;
+                                            id = "";
+                                            containertype = null;
                                             while (startpos < path.Length || startpos == -1)
                                             {
                                                 pos = path.IndexOf("#", startpos);
@@ -712,7 +718,7 @@ namespace Correlate.NET
                                                     }
                                                     else if (j0 == 0)
                                                     {
-                                                        val = path.Substring(0, pos);
+                                                        val = path;
                                                         foldername = val;
                                                         break; 
                                                     }
@@ -1034,6 +1040,7 @@ namespace Correlate.NET
                                         int startpos = 0, pos, j0;
                                         foreach (string path in files)
                                         {
+                                            title = null;
                                             split = path.Split('#');
                                             if (split.Length == 3)
                                             {

@@ -69,7 +69,7 @@ namespace Correlate.NET
             {
                 string sMatch = "";
 
-                if (rep.Server.Length < url.Length)
+                if (rep.Server.Length <= url.Length)
                 {
                     //if the whole string matches the substring
                     if (rep.Server.Equals(url.Substring(0, rep.Server.Length), StringComparison.OrdinalIgnoreCase))
@@ -232,7 +232,7 @@ namespace Correlate.NET
                 if (File.Exists(filepath))
                 {
                     doc.Load(filepath);
-                    elem = doc.FirstChild as XmlElement; // CorrelateConfig element
+                    elem = doc.DocumentElement; // CorrelateConfig element
 
                     if (elem.Name == "CorrelateConfig") // Check for right XML file
                     {
@@ -278,7 +278,6 @@ namespace Correlate.NET
                         repositoryElement.SetAttribute("Displayname", repo.Name);
                         repositoryElement.SetAttribute("IsActive", repo.IsActive.ToString());
                         repositoryElement.SetAttribute("TopologiType", repo.TopologyType.ToString());
-                        repo.ID2.ToString();
                         if (repo.ID2 != null)
                         {
                             repositoryElement.SetAttribute("Id", repo.ID2.ToString());

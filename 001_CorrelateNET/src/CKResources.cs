@@ -124,10 +124,14 @@ namespace Correlate.NET
                         children.Populate();
                     }
                 }
+                else
+                {
+                    return null;
+                }
             }
 
             //last part is the document inside the found folder
-            if (parts[i] != "")
+            if (parts[i] != "" && topoRes != null)
             {
                 resources = topoRes.DR;
                 topoRes.DR.Populate();

@@ -245,6 +245,7 @@ namespace Correlate.NET
                 if (bUseDot)
                 {
                     i = fileName.LastIndexOf(".");
+                    if (i < 0) i = fileName.Length;
                     fileName = fileName.Insert(i, "_" + iCounter);
                     bUseDot = false;
                 }
@@ -264,6 +265,7 @@ namespace Correlate.NET
                     }
 
                     i2 = st.LastIndexOf(".");
+                    if (i2 < 0) i2 = st.Length;
                     fileName = st.Insert(i2, "_" + iCounter);
                 }
 
@@ -331,7 +333,7 @@ namespace Correlate.NET
 
             bytes = new byte[ms.Length];
 
-            numBytesRead = ms.Read(bytes, 0, 20);
+            numBytesRead = ms.Read(bytes, 0, Math.Min(20, bytes.Length));
 
             while (numBytesRead < ms.Length)
             {
@@ -1119,8 +1121,14 @@ namespace Correlate.NET
         public static CustomAttrDef AddNewKmapProperty(string propName, CrCustomAttributeType propType, CKKMap kmap, string listValues)
         {
             _listValues = listValues;
-
-            return AddNewKmapProperty(propName, propType, kmap);
+            try
+            {
+                return AddNewKmapProperty(propName, propType, kmap);
+            }
+            finally
+            {
+                _listValues = null;
+            }
         }
 
         /// <summary>
