@@ -213,14 +213,18 @@ public class CopyMoveTests : IClassFixture<CopyMoveTests.Folders>
     }
 
     [Fact]
-    public void MapCopiesWithinTheFileSystemOnceSeparatedAndFailIntoAMissingFolder()
+    public void MapCopiesAndMovesWithinTheFileSystemOnceSeparatedAndFailIntoAMissingFolder()
     {
         var map = new CKKMap();
         Assert.True(map.SaveAs(_win + @"\C.kma"));
         Assert.True(map.Copy(Sub, "C.kma", null));
-        Assert.Equal(_win + @"\Sub\C.kma", map.AbsolutePath);
+        Assert.Equal(_win + @"\C.kma", map.AbsolutePath); // a copy leaves the map where it is
+        Assert.True(File.Exists(Path.Combine(_dir, "Sub", "C.kma")));
         Assert.False(map.Copy(Missing, "X.kma", null));
         Assert.False(map.Move(Missing, "X.kma", null));
+        Assert.True(map.Move(Sub, "C.kma", null));
+        Assert.Equal(_win + @"\Sub\C_1.kma", map.AbsolutePath);
+        Assert.False(File.Exists(Path.Combine(_dir, "C.kma")));
     }
 
     [Fact]

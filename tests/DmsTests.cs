@@ -139,5 +139,8 @@ public class DmsTests : IDisposable
         revised.GetFieldByName("Subject").Value = "Revised";
         doc.Metadata = revised;
         Assert.Equal("Subject=Revised", Values(doc.Metadata));
+        CKField subject = revised.GetFieldByName("Subject");
+        subject.Value = new[] { "line 1", "line 2" }; // multiline text
+        Assert.Equal(new[] { "line 1", "line 2" }, subject.Value);
     }
 }

@@ -66,6 +66,8 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
         Assert.Equal(new[] { "Alpha", "Beta", "" }, Names(root.Children));
         Assert.Equal(0xFFu, root.Children[1].Color); // zero-based
         Assert.Equal(new[] { "Web", "Pic" }, Names(alpha.Children));
+        CKItems kids = alpha.Children; // each loop, nested or again, walks all of them
+        Assert.Equal(new[] { "WebWeb", "WebPic", "PicWeb", "PicPic" }, kids.Cast<CKItem>().SelectMany(a => kids.Cast<CKItem>().Select(b => a.Name + b.Name)));
         Assert.Equal(new object[] { "see", 2, "Alpha", false }, new object[] { web.Relation, web.Level, web.Parent.Name, web.HasChildren });
         Assert.True(beta.HasChildren);
         Assert.Null(root.Parent);
@@ -93,8 +95,8 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
 
         var walk = new[] { it.GetFirstElement().Name + " " + it.VirtualItemNumber + " " + it.CurrentLevel + " " + it.VirtualItemPath,
                            it.GetNextElement().Name + " " + it.VirtualItemNumber + " " + it.CurrentLevel + " " + it.VirtualItemPath,
-                           it.GetNextElement().Name + " " + it.VirtualItemNumber + " " + it.CurrentLevel };
-        Assert.Equal(new[] { "Alpha 1 1 /is/", "Report 1.1 2 /is/doc/", "Web 2 1" }, walk);
+                           it.GetNextElement().Name + " " + it.VirtualItemNumber + " " + it.CurrentLevel + " " + it.VirtualItemPath };
+        Assert.Equal(new[] { "Alpha 1 1 /is/", "Report 1.1 2 /is/doc/", "Web 2 1 /see/" }, walk);
         Assert.Null(it.GetNextElement());
         Assert.Equal(1, it.DocumentCount);
 
@@ -162,8 +164,8 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
         CKUtil.AddNewKmapProperty("Due", CrCustomAttributeType.crCustomAttrTypeDate, map);
         CKUtil.AddNewKmapProperty("At", CrCustomAttributeType.crCustomAttrTypeTime, map);
         CKUtil.AddNewKmapProperty("Kind", CrCustomAttributeType.crCustomAttrTypeList, map, "red;green");
-        CKUtil.AddNewKmapProperty("Comment", CrCustomAttributeType.crCustomAttrTypeText, map);
-        Assert.Null(CKUtil.AddNewKmapProperty("Note", CrCustomAttributeType.crCustomAttrTypeText, map));
+        Assert.Null(CKUtil.AddNewKmapProperty("Note", CrCustomAttributeType.crCustomAttrTypeList, map, "stale"));
+        Assert.Equal("", ((CustomAttrDefStandIn)CKUtil.AddNewKmapProperty("Comment", CrCustomAttributeType.crCustomAttrTypeText, map)).ListValues);
 
         CKFields props = map.KMapProperties;
         props.GetFieldByName("Done").Value = "True";
@@ -181,6 +183,10 @@ public class MapTests : IClassFixture<MapTests.MapFolder>
         Assert.Equal(3, item.GetItemProperty("Cost").Value);
         Assert.Equal(false, item.GetItemProperty("Done").Value);
         Assert.Equal("checked", map.Comment);
+        CKField note = props.GetFieldByName("Note");
+        Assert.True(note.Display);
+        note.Display = false;
+        Assert.False(note.Display);
 
         Assert.True(CKUtil.RemoveKmapProperty("Kind", map));
         Assert.Equal(new[] { "Done", "Note", "Cost", "Due", "At", "Comment" }, map.KMapProperties.Cast<CKField>().Select(f => f.Name));

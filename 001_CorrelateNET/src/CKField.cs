@@ -157,12 +157,12 @@ namespace Correlate.NET {
 						break;
 				}
 
-				return used;
+				return used && _display;
 			}
 
 			// changing the underlying value for display
 			set {
-				_display = true;
+				_display = value;
 			}
 		}
 
@@ -310,10 +310,12 @@ namespace Correlate.NET {
 				switch (thetype) {
 					case CKFieldDef.CKFieldValueType.Text:
 						if (value != null) {
-							// metadata stores arrays for multiline, but we can't do that
+							// metadata stores arrays for multiline, so an array is kept as it is
 							if (_type == CKFieldType.DMSMetadata) {
 								if (!value.GetType().IsArray) {
 									newvalue = value.ToString();
+								} else {
+									newvalue = value;
 								}
 							} else {
 								newvalue = value.ToString();

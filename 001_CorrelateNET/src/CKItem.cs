@@ -2432,14 +2432,14 @@ namespace Correlate.NET
                                     bool preresult = CheckIn(false);
                                     if (preresult)
                                     {
-                                        this.CopyFileToLocal(NewfilePath);
+                                        return this.CopyFileToLocal(NewfilePath) != "";
                                     }
+                                    return false;
                                 }
                                 else
                                 {
-                                    this.CopyFileToLocal(NewfilePath);
+                                    return this.CopyFileToLocal(NewfilePath) != "";
                                 }
-                                return true;
                             default:
                                 CKLog.Log(CKLog.CKLogType.Warning, "CKItem", "Copy", "Copy from LDDM to " + destRepo.RepoType + " not supported");
                                 return false;
@@ -2496,7 +2496,7 @@ namespace Correlate.NET
                                             return false;
                                         }
                                     }
-                                    return true;
+                                    return false;
                                 }
                             default:
                                 CKLog.Log(CKLog.CKLogType.Warning, "CKKMap", "Move", "Move from SPS2003 to " + destRepo.RepoType + " not supported");
@@ -2640,9 +2640,11 @@ namespace Correlate.NET
                                     CKMetadataDef metaDef = topo.MetaDataDef;
                                     if (metaDef != null)
                                     {
-                                        wssaddin.UploadToWSS(topo.AbsolutURL + fileName, oldDestination, moveMetadata.Metadata);                                        
+                                        String newDocUrl = wssaddin.UploadToWSS(topo.AbsolutURL + fileName, oldDestination, moveMetadata.Metadata);                                        
+                                        if (newDocUrl == null || newDocUrl == "") return false;
                                         this.ChangeDocumentItem(destRepo.RepoType, topo.RelativeURL + "/" + fileName);
                                     }
+                                    else return false;
                                     CKLog.Log(CKLog.CKLogType.Info, "CKKMap", "Move", "Move complete");
                                     return true;
                                 default:

@@ -39,12 +39,13 @@ namespace Correlate.NET
         /// <summary>
         /// Returns the enumerator to access the set of items
         /// </summary>
-        /// <returns>Returns the current instance</returns>
+        /// <returns>Returns a new CKItems over the same items, at the start</returns>
         /// <remarks>The object CKItems does not need a object like the .NET IEnumerator, as it is
-        /// is already an object that implements IEnumerator</remarks>
+        /// is already an object that implements IEnumerator; a new one for each loop keeps
+        /// repeated and nested loops apart</remarks>
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return this as IEnumerator;
+            return new CKItems(_items) as IEnumerator;
         }
 
         /// <summary>

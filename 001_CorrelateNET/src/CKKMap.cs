@@ -1367,6 +1367,23 @@ namespace Correlate.NET
       }
     }
 
+    /// <summary>
+    /// Save a copy of the map to the uri; the map itself stays where it is
+    /// </summary>
+    private bool SaveCopyAs(string uri)
+    {
+      try
+      {
+        corax.KMap.SaveCopyAs(uri, CorrelateAXLib.CrSaveFlags.crSaveDefault);
+        return true;
+      }
+      catch (Exception e)
+      {
+        CKLog.Log(CKLog.CKLogType.Error, "CKKMap", "SaveCopyAs", e.Message);
+        return false;
+      }
+    }
+
     public bool SaveAs(CKTopologyResource topo, string fileName, CKMetadata copyMetadata)
     {
       isSaveAsUsed = true;
@@ -1481,6 +1498,7 @@ namespace Correlate.NET
                   }
                   if (!this.SaveAs(path)) return false;
                 }
+                File.Delete(kmapPath);
                 CKLog.Log(CKLog.CKLogType.Info, "CKKMap", "Move", fileName + " moved to " + path);
                 return true;
               }
@@ -1617,7 +1635,7 @@ namespace Correlate.NET
                   path = metaUrl.EndsWith("\\") ? metaUrl + fileName : metaUrl + "\\" + fileName;
                   if (File.Exists(path) == false)
                   {
-                    if (!this.SaveAs(path)) return false;
+                    if (!(isSaveAsUsed ? this.SaveAs(path) : this.SaveCopyAs(path))) return false;
                   }
                   else
                   {
@@ -1632,7 +1650,7 @@ namespace Correlate.NET
                     {
                       path = metaUrl + "\\" + newFileName;
                     }
-                    if (!this.SaveAs(path)) return false;
+                    if (!(isSaveAsUsed ? this.SaveAs(path) : this.SaveCopyAs(path))) return false;
                   }
                   if (isSaveAsUsed == true)
                   {
@@ -1692,7 +1710,7 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if (SaveAs(metaUrl + fileName) == true)
+                if ((isSaveAsUsed ? SaveAs(metaUrl + fileName) : SaveCopyAs(metaUrl + fileName)) == true)
                 {
                   return true;
                 }
@@ -1734,7 +1752,7 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if (SaveAs(metaUrl + fileName) == true)
+                if ((isSaveAsUsed ? SaveAs(metaUrl + fileName) : SaveCopyAs(metaUrl + fileName)) == true)
                 {
                   return true;
                 }
@@ -2031,53 +2049,6 @@ namespace Correlate.NET
             if (newInfo.currentItems.Count >= newInfo.currentItemIndex)
             {
               currentItem = newInfo.currentItems[newInfo.currentItemIndex];
-
-              if (currentItem != null)
-              {
-                switch (vpType)
-                {
-                  case VirtualPathType.NodeOnly:
-                  {
-                    if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
-                    {
-                      virtualItemPath += (currentItem.Name + "/");
-                    }
-                  }
-                  break;
-                  case VirtualPathType.NodeThenRelation:
-                  {
-                    if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
-                    {
-                      virtualItemPath += (currentItem.Name + "/");
-                    }
-                    else if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
-                    {
-                      virtualItemPath += (currentItem.Relation.Name + "/");
-                    }
-                  }
-                  break;
-                  case VirtualPathType.RalationOnly:
-                  {
-                    if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
-                    {
-                      virtualItemPath += (currentItem.Relation.Name + "/");
-                    }
-                  }
-                  break;
-                  case VirtualPathType.RelationThenNode:
-                  {
-                    if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
-                    {
-                      virtualItemPath += (currentItem.Relation.Name + "/");
-                    }
-                    else if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
-                    {
-                      virtualItemPath += (currentItem.Name + "/");
-                    }
-                  }
-                  break;
-                }
-              }
             }
           }
           else
@@ -2085,6 +2056,7 @@ namespace Correlate.NET
             ElementInfo prevInfo = (ElementInfo)arrElements[currentItemLevel - 1];
             if (prevInfo.currentItemIndex < prevInfo.currentItems.Count)
             {
+              virtualItemPath = prevInfo.prevLevelVirPAth;
               prevInfo.currentItemIndex++;
               currentItem = prevInfo.currentItems[prevInfo.currentItemIndex];
             }
@@ -2111,9 +2083,57 @@ namespace Correlate.NET
 
               if (currentItemLevel > 0)
               {
+                virtualItemPath = prevInfo.prevLevelVirPAth;
                 prevInfo.currentItemIndex++;
                 currentItem = prevInfo.currentItems[prevInfo.currentItemIndex];
               }
+            }
+          }
+
+          if (currentItem != null)
+          {
+            switch (vpType)
+            {
+              case VirtualPathType.NodeOnly:
+              {
+                if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
+                {
+                  virtualItemPath += (currentItem.Name + "/");
+                }
+              }
+              break;
+              case VirtualPathType.NodeThenRelation:
+              {
+                if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
+                {
+                  virtualItemPath += (currentItem.Name + "/");
+                }
+                else if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
+                {
+                  virtualItemPath += (currentItem.Relation.Name + "/");
+                }
+              }
+              break;
+              case VirtualPathType.RalationOnly:
+              {
+                if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
+                {
+                  virtualItemPath += (currentItem.Relation.Name + "/");
+                }
+              }
+              break;
+              case VirtualPathType.RelationThenNode:
+              {
+                if (currentItem.Relation.Name != null && currentItem.Relation.Name != "")
+                {
+                  virtualItemPath += (currentItem.Relation.Name + "/");
+                }
+                else if (currentItem.Name != null && currentItem.Name != "" && IsFileItem(currentItem) == false)
+                {
+                  virtualItemPath += (currentItem.Name + "/");
+                }
+              }
+              break;
             }
           }
         }

@@ -40,7 +40,7 @@ static class MapExample
         var iterator = new CKKMap.CKItemIterator(reopened.CX);
         for (CKItem item = iterator.GetFirstElement(); item != null; item = iterator.GetNextElement())
         {
-            Console.WriteLine(iterator.VirtualItemNumber + "\t" + item.Name + "\t" + item.Relation);
+            Console.WriteLine(iterator.VirtualItemNumber + "\t" + item.Name + "\t" + item.Relation + "\t" + iterator.VirtualItemPath);
         }
         Console.WriteLine(reopened.RootItem.Xml);
         return 0;
