@@ -20,6 +20,7 @@ public sealed class SearchServerFixture : IDisposable
         File.WriteAllText(Path.Combine(Folder, "plan.txt"), "The knowledge map of the project");
         File.WriteAllText(Path.Combine(Folder, "notes.txt"), "A knowledge base, drawn as a map");
         File.WriteAllText(Path.Combine(Folder, "other.txt"), "nothing here");
+        File.WriteAllText(Path.Combine(Folder, "R&D \"budget\".txt"), "budget");
         _server = Mono("SearchServer.exe", "\"" + Folder + "\" 8651");
         _server.StandardOutput.ReadLine();
         CorrelateAXStandIn.CorrelateAXStandIn.Register();
@@ -85,6 +86,11 @@ public class SearchTests : IClassFixture<SearchServerFixture>, IDisposable
         Assert.Contains("<text>plan.txt</text>", xml);
         Assert.Contains("<text>notes.txt</text>", xml);
         Assert.DoesNotContain("other.txt", xml);
+
+        Assert.Equal(1, _search.SearchInSps("budget", _file));
+        var written = new System.Xml.XmlDocument();
+        written.Load(_file);
+        Assert.Equal("R&D \"budget\".txt", written.GetElementsByTagName("text")[1].InnerText);
     }
 
     [Fact]

@@ -67,6 +67,7 @@ namespace CrKmpSearchService {
                 if (key == null)
                     return 0;
 
+                key.Close();
                 return 1;
             }
 
@@ -180,7 +181,7 @@ namespace CrKmpSearchService {
                     searchString = result;
                 }
 
-                queryPacket.Append(searchString);
+                queryPacket.Append(System.Security.SecurityElement.Escape(searchString));
                 queryPacket.Append("</QueryText></Context></Query></QueryPacket>");
 
                 return queryPacket.ToString();
@@ -277,8 +278,7 @@ namespace CrKmpSearchService {
                         XmlNodeList searchResultNodeList = doc.GetElementsByTagName("RelevantResults");
                         XmlElement searchResultElement = null;
                         // Each RelevantResults element is treated as one hit. The closing
-                        // "</item></correlate>" is appended only when at least one such element
-                        // exists.
+                        // "</item></correlate>" follows the hits, or the heading when there are none.
                         if ((searchResultNodeList != null) && (searchResultNodeList.Count > 0)) {
                             for (int i = 0; i < searchResultNodeList.Count; i++) {
                                 searchResultElement = searchResultNodeList[i] as XmlElement;
@@ -298,20 +298,20 @@ namespace CrKmpSearchService {
                                                     // Removes literal <b> and </b> text, so "<b>Map</b>
                                                     // notes" becomes "Map notes".
                                                     title = (thisProperty.InnerText.Replace("<b>", "")).Replace("</b>", "") ;
-                                                    strTemp = "<text>" + title + "</text>";
+                                                    strTemp = "<text>" + System.Security.SecurityElement.Escape(title) + "</text>";
                                                     break;
                                                 case "path":
                                                     path = thisProperty.InnerText;
-                                                    xmlcheck += "<item type=\"hyperlink\" href=\"" + path + "\">" + strTemp + "</item>";
+                                                    xmlcheck += "<item type=\"hyperlink\" href=\"" + System.Security.SecurityElement.Escape(path) + "\">" + strTemp + "</item>";
                                                     break;
                                             }
                                         }
                                     }
                                 }
                             }
-
-                            xmlcheck += "</item></correlate>";
                         }
+
+                        xmlcheck += "</item></correlate>";
                     }
 
                     System.IO.StreamWriter STRM = null;
@@ -404,14 +404,14 @@ namespace CrKmpSearchService {
                     while (oleDBReader.Read()) {
                         ct++;
 
-                        // If a column read throws, itemName and lastPath keep the previous row's
-                        // values (empty on the first row), and those values are added again below.
+                        // If a column read throws, for example on a null column, the row is skipped.
                         try {
                             itemName = oleDBReader.GetString(0);
                             lastPath = oleDBReader.GetString(1);
                         }
                         catch (Exception ex) {
                             ex.Message.ToString();
+                            continue;
                         }
 
                       
@@ -475,6 +475,7 @@ namespace CrKmpSearchService {
 
                 if (key != null) {
                     Object objSearchUrl = key.GetValue("search_url");
+                    key.Close();
                     String SearchUrl = objSearchUrl.ToString();
 
                     // The encoded term is appended directly after the registry's search_url, so

@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Web;
 using System.Xml;
 
@@ -100,17 +99,10 @@ static class SearchServer {
 
     // The plain search term from a SharePoint query packet (<QueryText> of urn:Microsoft.Search.Query).
     static string TermFromPacket(string packet) {
-        string text;
-        try {
-            var doc = new XmlDocument();
-            doc.LoadXml(packet);
-            XmlNode n = doc.GetElementsByTagName("QueryText", "urn:Microsoft.Search.Query").Item(0);
-            text = n == null ? "" : n.InnerText;
-        } catch (XmlException) {   // the client does not escape the term, so tolerate bad XML
-            Match m = Regex.Match(packet, "<QueryText[^>]*>(.*?)</QueryText>", RegexOptions.Singleline);
-            text = m.Success ? m.Groups[1].Value : "";
-        }
-        return text;
+        var doc = new XmlDocument();
+        doc.LoadXml(packet);
+        XmlNode n = doc.GetElementsByTagName("QueryText", "urn:Microsoft.Search.Query").Item(0);
+        return n == null ? "" : n.InnerText;
     }
 
     // Files under the folder whose name or text contains every word of the term (case-insensitive).
