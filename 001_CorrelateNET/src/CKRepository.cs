@@ -1063,6 +1063,11 @@ namespace Correlate.NET
                                                         {
                                                             title = path.Substring(startpos, path.Length - startpos);
                                                         }
+                                                        else if (j0 == 0)
+                                                        {
+                                                            ct = path;
+                                                            file = ct;
+                                                        }
                                                         break;
                                                     }
                                                     if (j0 == 0)
