@@ -179,6 +179,7 @@ public class CopyMoveTests : IClassFixture<CopyMoveTests.Folders>
     {
         CKKMap map = DocumentMap();
         CKItem a = Document(map, "a.txt"), b = Document(map, "b.txt"), c = Document(map, "c.txt"), d = Document(map, "d.txt");
+        CKItem e = Document(map, "readme");
         CKTopologyResource library = Library;
         Assert.True(a.Move(library, "a.txt", Contract(library, "Moved", 5)));
         Assert.Equal("Customer=Moved,Amount=5", Values(a.Metadata));
@@ -186,9 +187,13 @@ public class CopyMoveTests : IClassFixture<CopyMoveTests.Folders>
         c.ItemProperties.GetFieldByName("ToBeSaved").Value = true;
         Assert.True(c.Move(_win + @"\Sub"));
         Assert.True(d.RenameFileName("d2.txt"));
+        foreach (string taken in new[] { "README", "README_1" }) // a name without extension that the folder holds
+            File.WriteAllText(Path.Combine(_dir, "Sub", taken), taken);
+        e.ItemProperties.GetFieldByName("ToBeSaved").Value = true;
+        Assert.True(e.Move(_win + @"\Sub"));
 
-        Assert.Equal(new[] { SiteUrl + "/Shared Documents/a.txt", _win + @"\Sub\b.txt", _win + @"\Sub\C.txt", _win + @"\d2.txt" },
-            new[] { a, b, c, d }.Select(i => i.AbsolutePath));
+        Assert.Equal(new[] { SiteUrl + "/Shared Documents/a.txt", _win + @"\Sub\b.txt", _win + @"\Sub\C.txt", _win + @"\d2.txt", _win + @"\Sub\README_2" },
+            new[] { a, b, c, d, e }.Select(i => i.AbsolutePath));
         Assert.Equal(new[] { false, false, false }, new[] { "b.txt", "c.txt", "d.txt" }.Select(f => File.Exists(Path.Combine(_dir, f))));
         Assert.Equal(false, c.ItemProperties.GetFieldByName("ToBeSaved").Value);
     }
