@@ -99,16 +99,16 @@ namespace CrKmpSearchService {
                 else {
 
                     string extract = "<cor_cf ";
-                    String str1 = "<correlate ";
-                    String str2 = "correlate>";
+                    String prefix = "<correlate ";
+                    String suffix = "correlate>";
 
                     // Drops the first 8 characters (the length of "<cor_cf ") and the last 7, then
                     // wraps the rest in "<correlate " and "correlate>". For a 100-character map
                     // string, characters 8 through 92 are kept (85 characters). A non-empty result
                     // must be at least 15 characters long or Substring throws.
                     xmlres = gData.Substring(8, gData.Length - extract.Length - 7);
-                    xmlres = str1 + xmlres;
-                    xmlres += str2;
+                    xmlres = prefix + xmlres;
+                    xmlres += suffix;
                 }
 
                 STRM.Write(xmlres);
@@ -135,14 +135,14 @@ namespace CrKmpSearchService {
                 else {
 
                     string extract = "<cor_cf ";
-                    String str1 = "<correlate ";
-                    String str2 = "correlate>";
+                    String prefix = "<correlate ";
+                    String suffix = "correlate>";
             
                     // When Google Desktop is not registered, the helper returns the root item's
                     // Xml with no name set, and that text goes through the same slicing.
                     resXML = gData.Substring(8, gData.Length - extract.Length - 7);
-                    resXML = str1 + resXML;
-                    resXML += str2;
+                    resXML = prefix + resXML;
+                    resXML += suffix;
                 }
 
                 STRM.Write(resXML);
@@ -236,25 +236,22 @@ namespace CrKmpSearchService {
                     // parsing errors. The exceptions are file creation and writing, which return 6
                     // and 5 from their own catches.
                     System.Data.DataSet set = SRCH.QueryEx(queryPacket);
-                    String someXml = set.GetXml();
+                    strXML = set.GetXml();
                     System.Data.DataTable dt = set.Tables[0];
-                    
-                    System.Data.DataTableReader dr = dt.CreateDataReader();
-                    strXML = someXml;
                     if (strXML.Length == 0)
                         strXML = "<correlate></correlate>";
                     else {
 
                         string extract = "<Results ";
-                        String str1 = "<correlate> ";
-                        String str2 = "correlate>";
+                        String prefix = "<correlate> ";
+                        String suffix = "correlate>";
 
                         strXML.Substring(9, strXML.Length - extract.Length - 8);
                         // Drops the first 9 characters (the length of "<Results ") and the last 8,
                         // then wraps the rest in "<correlate> " and "correlate>". This text is
                         // only parsed for RelevantResults nodes; it is not what gets written.
-                        strXML = str1 + strXML.Substring(9, strXML.Length - extract.Length - 8);
-                        strXML += str2;
+                        strXML = prefix + strXML.Substring(9, strXML.Length - extract.Length - 8);
+                        strXML += suffix;
                         
                         // The written output is xmlcheck: a correlate element holding a locked
                         // defaultProtection element and one expanded hyperlink item with a green
@@ -272,7 +269,6 @@ namespace CrKmpSearchService {
 
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(strXML);
-                        String checkit = doc.InnerXml;
 
                         // Get the search results.
                         XmlNodeList searchResultNodeList = doc.GetElementsByTagName("RelevantResults");
@@ -348,8 +344,8 @@ namespace CrKmpSearchService {
             private string DoWinDesktopSearch(string querystring,int repair, out string path) {
                 // The root item collects one URI item per row. Its Name becomes the heading, and
                 // its Xml is the text the callers slice.
-                Correlate.NET.CKKMap cktest = new Correlate.NET.CKKMap();
-                Correlate.NET.CKItem ckitem1 = cktest.RootItem;
+                Correlate.NET.CKKMap map = new Correlate.NET.CKKMap();
+                Correlate.NET.CKItem root = map.RootItem;
 
                 try {
                     // Windows Search is reached through its OLE DB provider. If the provider is
@@ -369,14 +365,12 @@ namespace CrKmpSearchService {
                         result += "+";
                     }
 
-                    String queryString = result;
-
                     // Single quotes in the term are doubled so it stays inside the SQL string
                     // literal. Only items indexed under file:c:/ are searched, and each row
                     // returns the name and URL columns.
                     string strSQL = "SELECT System.ItemName, System.ItemUrl " +
                     "FROM SystemIndex WHERE CONTAINS(*, " +
-                    "'" + queryString.Replace("'", "''") + "', 1033) " +
+                    "'" + result.Replace("'", "''") + "', 1033) " +
                     "AND SCOPE='file:c:/'";
 
                     OleDbCommand oleDBCmd = new OleDbCommand(strSQL, conn);
@@ -392,18 +386,14 @@ namespace CrKmpSearchService {
                     catch (Exception EX) {
                         EX.Message.ToString();
                         path = "";
-                        ckitem1.Name = "Searched failed";
-                        return ckitem1.Xml;
+                        root.Name = "Searched failed";
+                        return root.Xml;
                     }
 
-                    int ct = 0;
-                    
                     String itemName = "";
                     String lastPath = "";
 
                     while (oleDBReader.Read()) {
-                        ct++;
-
                         // If a column read throws, for example on a null column, the row is skipped.
                         try {
                             itemName = oleDBReader.GetString(0);
@@ -419,15 +409,15 @@ namespace CrKmpSearchService {
                         // method returns. The match here ignores case, while the Contains check
                         // below is case-sensitive.
                         if(itemName.ToLower() == querystring.ToLower()) {
-                            ckitem1.AddURIItem("", itemName ,lastPath);
+                            root.AddURIItem("", itemName ,lastPath);
 
                             // With repair set to 1, the first exact match ends the search and
                             // later rows are never added. For a term "Report.docx", a row named
                             // "report.DOCX" would trigger this.
                             if (repair == 1) {
                                 path = lastPath;
-                                ckitem1.Name = "Result from windows search";
-                                return ckitem1.Xml;
+                                root.Name = "Result from windows search";
+                                return root.Xml;
                             }
 
 
@@ -436,13 +426,13 @@ namespace CrKmpSearchService {
 
 
                         if (itemName.Contains(querystring)) {
-                            ckitem1.AddURIItem("", itemName, lastPath);
+                            root.AddURIItem("", itemName, lastPath);
                             continue;
                         }
 
-                        ckitem1.AddURIItem("", itemName, lastPath);
+                        root.AddURIItem("", itemName, lastPath);
                         path = lastPath;
-                        ckitem1.Name = "Result from windows search";
+                        root.Name = "Result from windows search";
                     }
 
                     oleDBReader.Close();
@@ -450,23 +440,23 @@ namespace CrKmpSearchService {
                     // After a full pass, path is always empty, whatever the loop assigned, and the
                     // heading records the query term.
                     path = "";
-                    ckitem1.Name = "Result from windows search - QueryString = " + querystring;
-                    return ckitem1.Xml;
+                    root.Name = "Result from windows search - QueryString = " + querystring;
+                    return root.Xml;
                 }
                 catch (Exception notInstalled) {
                     // Any exception outside the reader call lands here. It is labelled as Windows
                     // Search not installed, and the exception message is passed back through path.
-                    ckitem1.Name = "Failed because Windows search not installed";
+                    root.Name = "Failed because Windows search not installed";
                     path = notInstalled.Message;
-                    return ckitem1.Xml;
+                    return root.Xml;
                 }
 
             }
 
             // Do a search with Google desktop search and return the results as XML
             private string DoGoogleDesktopSearchString(String searchString) {
-                Correlate.NET.CKKMap cktest = new Correlate.NET.CKKMap();
-                Correlate.NET.CKItem ckitem1 = cktest.RootItem;
+                Correlate.NET.CKKMap map = new Correlate.NET.CKKMap();
+                Correlate.NET.CKItem root = map.RootItem;
 
 
                 // Without the per-user API key, nothing is searched and the unnamed root item's
@@ -481,10 +471,10 @@ namespace CrKmpSearchService {
                     // The encoded term is appended directly after the registry's search_url, so
                     // that value must end where a query value can follow.
                     String querystring = System.Web.HttpUtility.UrlEncode(searchString);
-                    String decodedUrl = querystring.Replace("%20", "+");
+                    String encodedQuery = querystring.Replace("%20", "+");
 
                     // Asks for XML output capped at 50 hits, with a 5-second timeout.
-                    HttpWebRequest oReq = (HttpWebRequest)WebRequest.Create(SearchUrl + decodedUrl + "&format=xml&num=50");
+                    HttpWebRequest oReq = (HttpWebRequest)WebRequest.Create(SearchUrl + encodedQuery + "&format=xml&num=50");
                     oReq.Timeout = 5000;
                     oReq.UserAgent = "Correlate4";
                     HttpWebResponse oResp = null;
@@ -526,18 +516,18 @@ namespace CrKmpSearchService {
                         else
                             xtraInfo =  count + " found by Google Desktop search:";
                        
-                        ckitem1.Name = xtraInfo;
+                        root.Name = xtraInfo;
 
                         // Each child element of results is one hit. Its category, title and url
                         // children, matched case-sensitively, become the three arguments of
                         // AddURIItem, with empty strings for any that are absent.
                         foreach (XmlNode CHILD in searchResultElement.ChildNodes) {
-                            XmlElement TMP = CHILD as XmlElement;
-                            if (TMP != null) {
+                            XmlElement hit = CHILD as XmlElement;
+                            if (hit != null) {
                                 String cat = "";
-                                String downloc = "";
-                                String prohref = "";
-                                foreach (XmlNode GChild in TMP.ChildNodes)
+                                String title = "";
+                                String url = "";
+                                foreach (XmlNode GChild in hit.ChildNodes)
                                 {
 
                                     String node = GChild.Name;
@@ -549,23 +539,23 @@ namespace CrKmpSearchService {
                                             case "title":
                                                 // Literal <b> and </b> text is stripped from the
                                                 // title, as in the SharePoint branch.
-                                                downloc = (GChild.InnerText.Replace("<b>", ""));
-                                                downloc = downloc.Replace("</b>", ""); ;
+                                                title = (GChild.InnerText.Replace("<b>", ""));
+                                                title = title.Replace("</b>", ""); ;
                                                 break;
                                             case "url":
-                                                prohref = GChild.InnerText;
+                                                url = GChild.InnerText;
                                                 break;
                                         }
                                     }
                                 }
-                                ckitem1.AddURIItem(cat, downloc, prohref);
+                                root.AddURIItem(cat, title, url);
 
 
                             }
                         }
                     }
                     else {
-                        ckitem1.Name = "No result from Google Desktop search";                   
+                        root.Name = "No result from Google Desktop search";                   
                     }
 
                     oResp.Close();
@@ -573,7 +563,7 @@ namespace CrKmpSearchService {
 
                 }
 
-                return ckitem1.Xml;
+                return root.Xml;
             }
         }
     }
