@@ -452,7 +452,7 @@ namespace Correlate.NET
                                 HyperlinkItem hi = _item as HyperlinkItem;
                                 if (hi != null)
                                 {
-                                    string sURL = (string)hi.Path;
+                                    string sURL = hi.Path;
                                     if (sURL != null)
                                     {
                                         o = sURL;
@@ -1125,7 +1125,7 @@ namespace Correlate.NET
                 object o = this.FindItemAttribute("ServerUrl");
                 if (o != null)
                 {
-                  return (string)o.ToString();
+                  return o.ToString();
                 }
                 else
                 {
@@ -1148,7 +1148,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("RepoUrl");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1171,7 +1171,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("UserName");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1194,7 +1194,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("Title");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1217,7 +1217,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("FileName");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1240,7 +1240,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("FileExtension");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1263,7 +1263,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("AbsolutePath");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1286,7 +1286,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("RelativePath");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1309,7 +1309,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("Author");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1551,7 +1551,7 @@ namespace Correlate.NET
                     object o = this.FindItemAttribute("CheckedOutUserName");
                     if (o != null)
                     {
-                        return (string)o.ToString();
+                        return o.ToString();
                     }
                     else
                     {
@@ -1586,11 +1586,9 @@ namespace Correlate.NET
                         CorrelateAXLib.CustomItem tmp = _item as CorrelateAXLib.CustomItem;
                         object node1 = tmp._Node;
                         object node2 = this._item._Node;
-                        object tmp2 = null;
                         if (_item.HasMetadata)
                         {
-                            tmp2 = _item.Metadata;
-                            _meta = tmp2 as CorrelateAXLib.ICorAxMetadata;
+                            _meta = _item.Metadata as CorrelateAXLib.ICorAxMetadata;
                         }
                     }
                     if (_meta != null)
@@ -1691,8 +1689,8 @@ namespace Correlate.NET
                     CustomItem hi = _item as CustomItem;
                     if (hi != null)
                     {
-                        string serverPath = hi.ClsId;
-                        switch (serverPath)
+                        string clsId = hi.ClsId;
+                        switch (clsId)
                         {
                             case "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}":
                                 {
@@ -1735,8 +1733,8 @@ namespace Correlate.NET
                 CustomItem hi = this._item as CustomItem;
                 if (hi != null)
                 {
-                    string serverPath = hi.ClsId;
-                    switch (serverPath)
+                    string clsId = hi.ClsId;
+                    switch (clsId)
                     {
                         case "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}":
                             {
@@ -1779,8 +1777,8 @@ namespace Correlate.NET
                 CustomItem hi = this._item as CustomItem;
                 if (hi != null)
                 {
-                    string serverPath = hi.ClsId;
-                    switch (serverPath)
+                    string clsId = hi.ClsId;
+                    switch (clsId)
                     {
                         case "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}":
                             {
@@ -1822,9 +1820,8 @@ namespace Correlate.NET
                 CustomItem cs = this._item as CustomItem;
                 if (cs != null)
                 {
-                    string id = cs.ClsId;
-                    string s = id;
-                    if (s != null && s == "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}")
+                    string clsId = cs.ClsId;
+                    if (clsId != null && clsId == "{D14403BC-CFE1-440A-A9FD-982FA7EF005E}")
                     {
                         ISharePoint2Node snode = cs.AddIn as SHAREPOINT2Lib.ISharePoint2Node;
                         if (snode != null)
@@ -1874,8 +1871,8 @@ namespace Correlate.NET
                                         string tmpfilename = hi.Path;
                                         string targetname = hi.Name;
 
-                                        string ext = CKUtil.GetFilename(tmpfilename);
-                                        targetname += CKUtil.GetFileExt(ext);
+                                        string sourceName = CKUtil.GetFilename(tmpfilename);
+                                        targetname += CKUtil.GetFileExt(sourceName);
                                         targetname = CKUtil.CheckName(targetname, sToPath);
 
                                         if (sToPath.EndsWith("\\"))
@@ -1893,8 +1890,8 @@ namespace Correlate.NET
                                         string tmpfilename = hi.Path;
                                         string targetname = hi.Name;
 
-                                        string ext = CKUtil.GetFilename(tmpfilename);
-                                        targetname += CKUtil.GetFileExt(ext);
+                                        string sourceName = CKUtil.GetFilename(tmpfilename);
+                                        targetname += CKUtil.GetFileExt(sourceName);
 
                                         string checkedname = CKUtil.CheckName(targetname, sToPath);
 
@@ -1930,8 +1927,8 @@ namespace Correlate.NET
                                     {
                                         string tmpfilename = pi.PicPath;
                                         string targetname = pi.Name;
-                                        string ext = CKUtil.GetFilename(tmpfilename);
-                                        targetname += CKUtil.GetFileExt(ext);
+                                        string sourceName = CKUtil.GetFilename(tmpfilename);
+                                        targetname += CKUtil.GetFileExt(sourceName);
                                         destination = sToPath + "\\" + targetname;
                                         pi.SaveAs(destination);
                                     }
@@ -1939,8 +1936,8 @@ namespace Correlate.NET
                                     {
                                         string tmpfilename = pi.PicPath;
                                         string targetname = pi.Name;
-                                        string ext = CKUtil.GetFilename(tmpfilename);
-                                        targetname += CKUtil.GetFileExt(ext);
+                                        string sourceName = CKUtil.GetFilename(tmpfilename);
+                                        targetname += CKUtil.GetFileExt(sourceName);
 
                                         string checkedname = CKUtil.CheckName(targetname, sToPath);
 
@@ -2026,9 +2023,7 @@ namespace Correlate.NET
 
         public CKItem AddNotesItem(string docurl, string relation, string name)
         {
-            CKItem ritem = null;
-            ritem = AddDocumentItem("Notes", docurl, relation, name);
-            return ritem;
+            return AddDocumentItem("Notes", docurl, relation, name);
         }
 
         public CKItem AddDocumentItem(string docurl, string relation, string name)
@@ -2039,12 +2034,9 @@ namespace Correlate.NET
             // The information Correlate need in order to add a Domino/Notes document 
             // is just the Domino URL
 
-            string type = null;
-
             if (crepo != null)
             {
-                type = crepo.RepoType;
-                ritem = AddDocumentItem(type, docurl, relation, name);
+                ritem = AddDocumentItem(crepo.RepoType, docurl, relation, name);
             }
 
             return ritem;
@@ -2219,15 +2211,14 @@ namespace Correlate.NET
             string changeName = newName;    // c:\temp\download\revision5.pdf
 
             // Need to get the parent Path +\+ FileName
-            string absPath2 = absPath;
             int lastSepPos = 0;
             string parentPath = "";
-            lastSepPos = absPath2.LastIndexOf("\\");
+            lastSepPos = absPath.LastIndexOf("\\");
             if (lastSepPos != -1)
             {
-                parentPath = absPath2.Remove(lastSepPos+1);
+                parentPath = absPath.Remove(lastSepPos+1);
             }
-            string filename = CKUtil.GetFilename(absPath2);
+            string filename = CKUtil.GetFilename(absPath);
 
             string fileExt = CKUtil.GetFileExt(filename);
             
@@ -2379,10 +2370,10 @@ namespace Correlate.NET
                                 }
                                 if (File.Exists(destinationPath))
                                 {
-                                    string parentPath = CKUtil.GetFilename(destinationPath);
+                                    string targetName = CKUtil.GetFilename(destinationPath);
                                     string path = destinationPath.Remove(destinationPath.LastIndexOf("\\") + 1);
-                                    string newName = CKUtil.CheckName(parentPath, path);
-                                    if (parentPath != newName)
+                                    string newName = CKUtil.CheckName(targetName, path);
+                                    if (targetName != newName)
                                     {
                                         destinationPath = path + newName;
                                     }
@@ -2612,10 +2603,10 @@ namespace Correlate.NET
                                     }
                                     if (File.Exists(destinationPath))
                                     {
-                                        string parentPath = CKUtil.GetFilename(destinationPath);
+                                        string targetName = CKUtil.GetFilename(destinationPath);
                                         string path = destinationPath.Remove(destinationPath.LastIndexOf("\\") + 1);
-                                        string newName = CKUtil.CheckName(parentPath, path);
-                                        if (parentPath != newName)
+                                        string newName = CKUtil.CheckName(targetName, path);
+                                        if (targetName != newName)
                                         {
                                             destinationPath = path + newName;
                                         }

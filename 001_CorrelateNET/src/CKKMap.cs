@@ -852,7 +852,7 @@ namespace Correlate.NET
           string result = "";
           try
           {
-            result = (string)CX.KMap.get_CustomAttribute("Comment").ToString();
+            result = CX.KMap.get_CustomAttribute("Comment").ToString();
             return result;
           }
           catch (Exception)
@@ -1272,12 +1272,9 @@ namespace Correlate.NET
                 ISharePoint2AddIn addin = corax.KMap["SharePoint2Addin"] as ISharePoint2AddIn;
                 addin.SetMetadataOnKmap();
 
-                object obj = null;
                 if (corax.KMap.Metadata != null)
                 {
-                  CorrelateAXLib.KMap k0 = corax.KMap;
-                  obj = k0.Metadata;
-                  _meta = (obj as CorrelateAXLib.ICorAxMetadata);
+                  _meta = corax.KMap.Metadata as CorrelateAXLib.ICorAxMetadata;
                 }
               }
               catch (Exception e)
@@ -1449,9 +1446,9 @@ namespace Correlate.NET
     {
       try
       {
-        string metaUrl = topo.AbsolutURL;
+        string destinationUrl = topo.AbsolutURL;
         CKRepository sourceRepo = CKUtil.Repos.FindTypeByUrl(this.AbsolutePath);
-        CKRepository destRepo = CKUtil.Repos.FindTypeByUrl(metaUrl);
+        CKRepository destRepo = CKUtil.Repos.FindTypeByUrl(destinationUrl);
         string kmapPath = AbsolutePath;
 
         switch (sourceRepo.RepoType)
@@ -1471,13 +1468,13 @@ namespace Correlate.NET
               case "FileSystem":
               {
                 string path = "";
-                if (metaUrl.EndsWith("\\") == true)
+                if (destinationUrl.EndsWith("\\") == true)
                 {
-                  path = metaUrl + fileName;
+                  path = destinationUrl + fileName;
                 }
                 else
                 {
-                  path = metaUrl + "\\" + fileName;
+                  path = destinationUrl + "\\" + fileName;
                 }
                 if (File.Exists(path) == false)
                 {
@@ -1487,14 +1484,14 @@ namespace Correlate.NET
                 {
                   string newFileName = "";
                   //insuring no fileoverwrite
-                  newFileName = CKUtil.CheckName(fileName, metaUrl);
-                  if (metaUrl.EndsWith("\\") == true)
+                  newFileName = CKUtil.CheckName(fileName, destinationUrl);
+                  if (destinationUrl.EndsWith("\\") == true)
                   {
-                    path = metaUrl + newFileName;
+                    path = destinationUrl + newFileName;
                   }
                   else
                   {
-                    path = metaUrl + "\\" + newFileName;
+                    path = destinationUrl + "\\" + newFileName;
                   }
                   if (!this.SaveAs(path)) return false;
                 }
@@ -1530,9 +1527,9 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if (SaveAs(metaUrl + fileName) == true)
+                if (SaveAs(destinationUrl + fileName) == true)
                 {
-                  string[] dirs = Directory.GetFiles(metaUrl);
+                  string[] dirs = Directory.GetFiles(destinationUrl);
                   foreach (string file in dirs)
                   {
                     string name = CKUtil.GetFilename(file);
@@ -1571,7 +1568,7 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if (SaveAs(metaUrl + fileName) == true)
+                if (SaveAs(destinationUrl + fileName) == true)
                 {
                   return true;
                 }
@@ -1610,9 +1607,9 @@ namespace Correlate.NET
     {
       try
       {
-        string metaUrl = topo.AbsolutURL;
+        string destinationUrl = topo.AbsolutURL;
         CKRepository sourceRepo = CKUtil.Repos.FindTypeByUrl(this.AbsolutePath);
-        CKRepository destRepo = CKUtil.Repos.FindTypeByUrl(metaUrl);
+        CKRepository destRepo = CKUtil.Repos.FindTypeByUrl(destinationUrl);
         string kmapPath = AbsolutePath;
 
         switch (sourceRepo.RepoType)
@@ -1632,7 +1629,7 @@ namespace Correlate.NET
                 try
                 {
                   string path = "";
-                  path = metaUrl.EndsWith("\\") ? metaUrl + fileName : metaUrl + "\\" + fileName;
+                  path = destinationUrl.EndsWith("\\") ? destinationUrl + fileName : destinationUrl + "\\" + fileName;
                   if (File.Exists(path) == false)
                   {
                     if (!(isSaveAsUsed ? this.SaveAs(path) : this.SaveCopyAs(path))) return false;
@@ -1641,14 +1638,14 @@ namespace Correlate.NET
                   {
                     string newFileName = "";
                     //insuring no fileoverwrite
-                    newFileName = CKUtil.CheckName(fileName, metaUrl);
-                    if (metaUrl.EndsWith("\\") == true)
+                    newFileName = CKUtil.CheckName(fileName, destinationUrl);
+                    if (destinationUrl.EndsWith("\\") == true)
                     {
-                      path = metaUrl + newFileName;
+                      path = destinationUrl + newFileName;
                     }
                     else
                     {
-                      path = metaUrl + "\\" + newFileName;
+                      path = destinationUrl + "\\" + newFileName;
                     }
                     if (!(isSaveAsUsed ? this.SaveAs(path) : this.SaveCopyAs(path))) return false;
                   }
@@ -1710,7 +1707,7 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if ((isSaveAsUsed ? SaveAs(metaUrl + fileName) : SaveCopyAs(metaUrl + fileName)) == true)
+                if ((isSaveAsUsed ? SaveAs(destinationUrl + fileName) : SaveCopyAs(destinationUrl + fileName)) == true)
                 {
                   return true;
                 }
@@ -1752,7 +1749,7 @@ namespace Correlate.NET
             {
               case "FileSystem":
               {
-                if ((isSaveAsUsed ? SaveAs(metaUrl + fileName) : SaveCopyAs(metaUrl + fileName)) == true)
+                if ((isSaveAsUsed ? SaveAs(destinationUrl + fileName) : SaveCopyAs(destinationUrl + fileName)) == true)
                 {
                   return true;
                 }
