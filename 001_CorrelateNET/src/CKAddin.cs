@@ -54,14 +54,14 @@ namespace Correlate.NET
         {
             try
             {
-                RegistryKey RegistryKey = Registry.CurrentUser.OpenSubKey("Software\\Wow6432Node\\Correlate\\Correlate Client\\Extensions");
+                RegistryKey extensionsKey = Registry.CurrentUser.OpenSubKey("Software\\Wow6432Node\\Correlate\\Correlate Client\\Extensions");
 
-                if (RegistryKey == null)
+                if (extensionsKey == null)
                 {
                     return false;
                 }
 
-                String[] subKeyNames = RegistryKey.GetSubKeyNames();
+                String[] subKeyNames = extensionsKey.GetSubKeyNames();
 
                 foreach (String keyName in subKeyNames)
                 {

@@ -12,7 +12,7 @@ namespace Correlate.NET
 
         public IEnumerator GetEnumerator()
         {
-            return (IEnumerator)_list.GetEnumerator();
+            return _list.GetEnumerator();
         }
 
         public void Add(CKAddin addin)
@@ -42,8 +42,7 @@ namespace Correlate.NET
                 if (load == "1")
                     bLoad = true;
 
-                CKAddin add = new CKAddin(title, bLoad);
-                Add(add);
+                Add(new CKAddin(title, bLoad));
             }
             pluginKey.Close();
 

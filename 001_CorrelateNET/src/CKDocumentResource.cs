@@ -69,7 +69,7 @@ namespace Correlate.NET
                     CKTopologyResource parentToFindAbsoluteRoot = Parent as CKTopologyResource;
                     //Try fetching repository
                     CKRepository repository = parentToFindAbsoluteRoot as CKRepository;
-                    for (parentToFindAbsoluteRoot = parentToFindAbsoluteRoot as CKTopologyResource;
+                    for (;
                          parentToFindAbsoluteRoot != null && repository == null;
                          parentToFindAbsoluteRoot = parentToFindAbsoluteRoot.Parent as CKTopologyResource,
                          repository = parentToFindAbsoluteRoot as CKRepository)

@@ -245,28 +245,27 @@ namespace Correlate.NET {
 							trans = thevalue.ToString();
 						}
 						if (trans == "True") {
-							thevalue = true as object;
+							thevalue = true;
 						} else {
-							thevalue = false as object;
+							thevalue = false;
 						}
 						break;
 					case CKFieldDef.CKFieldValueType.List:
 						if ((thevalue != null) && (thevalue.ToString() != "")) {
-							FieldDefinition thefd = CKFieldDef.GetFieldDefinition(_item, _kmap, Name);
+							CKFieldDef.GetFieldDefinition(_item, _kmap, Name);
 						} else {
 							thevalue = "";
 						}
 						break;
 					case CKFieldDef.CKFieldValueType.Number:
 						if (thevalue == null) {
-							thevalue = 0 as Object;
+							thevalue = 0;
 						}
 						break;
 					case CKFieldDef.CKFieldValueType.Date:
 						if ((thevalue != null) && (!thevalue.Equals(""))) {
 							DateTime dt = Convert.ToDateTime(thevalue);
-							DateTime t = dt.Date;
-							thevalue = t.ToShortDateString();
+							thevalue = dt.Date.ToShortDateString();
 						} else {
 							thevalue = "";
 						}

@@ -15,7 +15,7 @@ namespace Correlate.NET
 
         public IEnumerator GetEnumerator()
         {            
-            return (IEnumerator)_list.GetEnumerator();
+            return _list.GetEnumerator();
         }
 
         public void Add(CKField field) {

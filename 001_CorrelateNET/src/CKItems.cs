@@ -9,7 +9,7 @@ namespace Correlate.NET
     public class CKItems : IEnumerator, IEnumerable
     {
         private CorrelateAXLib.Items _items;
-        private IEnumerator _ii;
+        private IEnumerator _enumerator;
 
         /// <summary>
         /// Returns items
@@ -18,7 +18,7 @@ namespace Correlate.NET
         public CKItems(IEnumerable items)
         {
             _items = (CorrelateAXLib.Items)items;
-            _ii = _items.GetEnumerator();
+            _enumerator = _items.GetEnumerator();
         }
 
         /// <summary>
@@ -30,8 +30,7 @@ namespace Correlate.NET
         {
             get
             {
-                CKItem ii = new CKItem(_items[index + 1]);
-                return ii;
+                return new CKItem(_items[index + 1]);
             }
         }
         #region IEnumerable Members
@@ -45,7 +44,7 @@ namespace Correlate.NET
         /// repeated and nested loops apart</remarks>
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return new CKItems(_items) as IEnumerator;
+            return new CKItems(_items);
         }
 
         /// <summary>
@@ -70,13 +69,13 @@ namespace Correlate.NET
         {
             get
             {
-                CKItem my = null;
-                CorrelateAXLib.Item i = _ii.Current as CorrelateAXLib.Item;
-                if (i != null)
+                CKItem ckItem = null;
+                CorrelateAXLib.Item item = _enumerator.Current as CorrelateAXLib.Item;
+                if (item != null)
                 {
-                    my = new CKItem(i.KMap.CorrelateAX as CorrelateAXLib.CorrelateAX, i);
+                    ckItem = new CKItem(item.KMap.CorrelateAX as CorrelateAXLib.CorrelateAX, item);
                 }
-                return my;
+                return ckItem;
             }
         }
 
@@ -85,7 +84,7 @@ namespace Correlate.NET
         /// </summary>
         public void Reset()
         {
-            _ii.Reset();
+            _enumerator.Reset();
         }
 
         /// <summary>
@@ -94,7 +93,7 @@ namespace Correlate.NET
         /// <returns></returns>
         public bool MoveNext()
         {
-            return _ii.MoveNext();
+            return _enumerator.MoveNext();
         }
 
         #endregion

@@ -24,17 +24,14 @@ namespace Correlate.NET
             // Get the fields
             if (_meta != null)
             {
-                var enumer = metdef.Fields.GetEnumerator();
-                CKField fs;
+                var fieldDefs = metdef.Fields.GetEnumerator();
 
-                CorrelateAXLib.ICorAxMetadataFieldDef fdd;
-                foreach (CorrelateAXLib.ICorAxMetadataField li in meta.MetadataFields)
+                CorrelateAXLib.ICorAxMetadataFieldDef fieldDef;
+                foreach (CorrelateAXLib.ICorAxMetadataField field in meta.MetadataFields)
                 {
-                    enumer.MoveNext();
-                    fs = null;
-                    fdd = enumer.Current as CorrelateAXLib.ICorAxMetadataFieldDef;
-                    fs = new CKField(li.Name, fdd, li);
-                    Add(fs);
+                    fieldDefs.MoveNext();
+                    fieldDef = fieldDefs.Current as CorrelateAXLib.ICorAxMetadataFieldDef;
+                    Add(new CKField(field.Name, fieldDef, field));
                 }
             }
         }

@@ -455,13 +455,11 @@ namespace Correlate.NET
                         if (_addinsp2 != null)
                         {
                             test_ok = true;
-                            bool loggedOn = true;
                             try
                             {
                                 if (!IsLoggedIn)
                                 {
-                                    loggedOn = _addinsp2.TestCredentials(UN, PW);
-                                    test_ok = loggedOn;
+                                    test_ok = _addinsp2.TestCredentials(UN, PW);
                                 }
                             }
                             catch (Exception e)
@@ -573,9 +571,9 @@ namespace Correlate.NET
                     case "FileSystem":
                         break;
                     case "SPS2003":
-                        string webroot0 = _addinsp2.RootWebUrl.ToLower();
-                        string uri0 = _uri.ToLower();
-                        if (webroot0 != uri0)
+                        string rootWebUrl = _addinsp2.RootWebUrl.ToLower();
+                        string repoUri = _uri.ToLower();
+                        if (rootWebUrl != repoUri)
                         {
                             _addinsp2.RootWebUrl = path;
                         }
@@ -681,7 +679,6 @@ namespace Correlate.NET
                                         relativeuri = newuri + "#" + start.ID2;
                                     }
 
-                                    folders = null;
                                     folders = (string[])dms.GetFolders(ref relativeuri);
 
                                     if (folders != null && folders.Length > 0)
@@ -692,7 +689,7 @@ namespace Correlate.NET
                                     string containertype=null;
                                     string id="";
                                     bool isreadable=true;
-                                    int startpos, pos, j0 = 0;
+                                    int startpos, pos, partIndex = 0;
                                     string val=null;
                                     if (folders != null)
                                     {
@@ -703,7 +700,7 @@ namespace Correlate.NET
                                             pos = 0;
                                             startpos = 0;
                                             isreadable = true;
-                                            j0 = 0;
+                                            partIndex = 0;
                                             id = "";
                                             containertype = null;
                                             while (startpos < path.Length || startpos == -1)
@@ -711,12 +708,12 @@ namespace Correlate.NET
                                                 pos = path.IndexOf("#", startpos);
                                                 if (pos == -1)
                                                 {
-                                                    if (j0 == 1)
+                                                    if (partIndex == 1)
                                                     {
                                                         containertype = path.Substring(startpos, path.Length - startpos);
                                                         break;
                                                     }
-                                                    else if (j0 == 0)
+                                                    else if (partIndex == 0)
                                                     {
                                                         val = path;
                                                         foldername = val;
@@ -769,7 +766,7 @@ namespace Correlate.NET
                                                     }
                                                     break;
                                                 }
-                                                if (j0 == 0)
+                                                if (partIndex == 0)
                                                 {
                                                     foldername = path.Substring(0, pos);
                                                 }
@@ -778,7 +775,7 @@ namespace Correlate.NET
                                                     val = path.Substring(startpos, pos - startpos);
                                                 }
 
-                                                j0++;
+                                                partIndex++;
                                                 pos++;
                                                 startpos = pos;
                                             }
@@ -855,9 +852,7 @@ namespace Correlate.NET
 
         public string NewTempFilePath()
         {
-            string newtmppath;
-            newtmppath = System.IO.Path.GetTempFileName();
-            return newtmppath;
+            return System.IO.Path.GetTempFileName();
         }
 
         public CKMetadataDef GetFolderMetadataDefinition(string foldername)
@@ -1037,7 +1032,7 @@ namespace Correlate.NET
                                         string file = null;
                                         string title = null;
                                         string[] split;
-                                        int startpos = 0, pos, j0;
+                                        int startpos = 0, pos, partIndex;
                                         foreach (string path in files)
                                         {
                                             title = null;
@@ -1050,7 +1045,7 @@ namespace Correlate.NET
                                             else
                                             {
 
-                                                j0 = 0;
+                                                partIndex = 0;
                                                 startpos = 0;
                                                 pos = 0;
                                                 while (startpos < path.Length || startpos == -1)
@@ -1059,23 +1054,23 @@ namespace Correlate.NET
                                                     if (pos == -1)
                                                     {
 
-                                                        if (j0 == 1)
+                                                        if (partIndex == 1)
                                                         {
                                                             title = path.Substring(startpos, path.Length - startpos);
                                                         }
-                                                        else if (j0 == 0)
+                                                        else if (partIndex == 0)
                                                         {
                                                             ct = path;
                                                             file = ct;
                                                         }
                                                         break;
                                                     }
-                                                    if (j0 == 0)
+                                                    if (partIndex == 0)
                                                     {
                                                         ct = path.Substring(0, pos);
                                                     }
                                                     file = ct;
-                                                    j0++;
+                                                    partIndex++;
                                                     startpos = ++pos;
                                                 }
                                             }

@@ -145,11 +145,11 @@ namespace Correlate.NET
                 return false;
             }
 
-            bool removedRepo = false;
+            bool repoExists = false;
 
-            foreach (XmlNode mailingNodes in elemList)
+            foreach (XmlNode repoTypeNode in elemList)
             {
-                XmlNodeList innerNodes = mailingNodes.ChildNodes;
+                XmlNodeList innerNodes = repoTypeNode.ChildNodes;
 
                 foreach (XmlNode repositoryNode in innerNodes)
                 {
@@ -158,16 +158,16 @@ namespace Correlate.NET
                     {
                         if (repositoryElement.Name == "repo") // Repository properties
                         {
-                            removedRepo = false;
+                            repoExists = false;
                             // Check if repository already exist
                             foreach (CKRepository repo in this)
                             {
                                 if (repo.URI == repositoryElement.GetAttribute("URI"))
                                 {
-                                    removedRepo = true;
+                                    repoExists = true;
                                 }
                             }
-                            if (removedRepo == false)
+                            if (repoExists == false)
                             {
                                 string password = PasswordScrambler.Unscramble(repositoryElement.GetAttribute("PassWord"), "PW_SEED_PLACEHOLDER");
 
@@ -183,7 +183,7 @@ namespace Correlate.NET
                                                                            Convert.ToBoolean(repositoryElement.GetAttribute("Topologyonly")),
                                     null, this._corax);
                                 this.Add(repository, false);
-                                removedRepo = false;
+                                repoExists = false;
                             }
                         }
                     }

@@ -76,17 +76,14 @@ namespace Correlate.NET {
 		public string RelativeURL {
 			get {
 
-				CKTopologyResource workingresource = this;
-				
 				CKTopologyResource currentres = this;
 				CKRepository workingrepo = this as CKRepository;
 				string forward = "";
 				while (workingrepo == null) {
-					string temp = forward;
-					if (temp == "") {
+					if (forward == "") {
 						forward = currentres.URI;
 					} else {
-						forward = currentres.URI + "/" + temp;
+						forward = currentres.URI + "/" + forward;
 					}
 					currentres = currentres.Parent as CKTopologyResource;
 					if (currentres == null) {
@@ -103,7 +100,7 @@ namespace Correlate.NET {
 						forward = forward.Replace('/', '\\');
 						break;
 					case "SPS2003":
-						forward = workingresource.URI;
+						forward = URI;
 						break;
 					default:
 						CKLog.Log(CKLog.CKLogType.Warning, "CKTopologyResource", "RelativeURL", "Repository not found");
@@ -141,15 +138,13 @@ namespace Correlate.NET {
 			{
 				string uri = _uri;
 				string extra = "";
-				string url = "";
 				CKTopologyResource currentres = (CKTopologyResource)Parent;
 				while (currentres != null)
 				{
 					CKRepository repo = currentres as CKRepository;
-					url = uri;
 					if (repo == null)
 					{
-						uri = currentres._uri + "/" + url;
+						uri = currentres._uri + "/" + uri;
 					}
 					if (repo != null)
 					{
@@ -266,11 +261,10 @@ namespace Correlate.NET {
 								if ((cr.RepoType == "FileSystem") || (cr.RepoType == "CorrelateFiles"))
 								{
 									uri = currentres.AbsolutURL;
-									string s = uri;
-									if (s.EndsWith(@"\"))
-										uri = s + extra;
+									if (uri.EndsWith(@"\"))
+										uri = uri + extra;
 									else
-										uri = s + @"\" + extra;
+										uri = uri + @"\" + extra;
 
 								}
 								else
@@ -362,8 +356,7 @@ namespace Correlate.NET {
 		public virtual void GetFolders(string relativeuri, CKTopologyResource start) {
 			if ((start == this) && (_isfoldersuptodate == false) || (start != this)) {
 				if (Parent != null) {
-					string reluri = relativeuri;
-					relativeuri = Name + "/" + reluri;
+					relativeuri = Name + "/" + relativeuri;
 					CKTopologyResource tr = (CKTopologyResource)Parent;
 					tr.GetFolders(relativeuri, start);
 					if (start == this) {
@@ -376,8 +369,7 @@ namespace Correlate.NET {
 		public virtual void GetFiles(string relativeuri, CKTopologyResource start) {
 			if ((start == this) && (_isfilesuptodate == false) || (start != this)) {
 				if (Parent != null) {
-					string reluri = relativeuri;
-					relativeuri = Name + "/" + reluri;
+					relativeuri = Name + "/" + relativeuri;
 					CKTopologyResource tr = (CKTopologyResource)Parent;
 					tr.GetFiles(relativeuri, start);
 					if (start == this) {

@@ -216,8 +216,7 @@ namespace Correlate.NET
             
             for (int i = 0; i < sFile.Length; i++)
             {
-                char cToChk = sFile[i];
-                string sToChk = cToChk.ToString();
+                string sToChk = sFile[i].ToString();
                 if (!ILLEGALCHARS.Contains(sToChk))
                     sReturn += sToChk;
             }
@@ -342,13 +341,13 @@ namespace Correlate.NET
 
             chars = new char[uniEncoding.GetCharCount(bytes, 0, numBytesRead)];
             uniEncoding.GetDecoder().GetChars(bytes, 0, numBytesRead, chars, 0);
-            string bannedChars = "";
+            string result = "";
             for (int i = 0; i < chars.Length; i++)
             {
-                bannedChars += chars[i].ToString();
+                result += chars[i].ToString();
             }
 
-            return bannedChars;
+            return result;
         }
 
         /// <summary>
@@ -370,9 +369,9 @@ namespace Correlate.NET
 
                 foreach (XmlNode item in itemList)
                 {
-                    string x = item.Attributes["type"].Value;
+                    string itemType = item.Attributes["type"].Value;
 
-                    if (x == "hyperlink")
+                    if (itemType == "hyperlink")
                     {
                         if (returnValue == ObjectReturnValue.Name)
                         {
@@ -383,11 +382,11 @@ namespace Correlate.NET
                             result = item.Attributes["href"].Value;
                         }
                     }
-                    else if (x == "text")
+                    else if (itemType == "text")
                     {
                         result = item.InnerText;
                     }
-                    else if (x == "custom")
+                    else if (itemType == "custom")
                     {
                         if (returnValue == ObjectReturnValue.Name)
                         {
@@ -398,7 +397,7 @@ namespace Correlate.NET
                             result = xmlString;
                         }
                     }
-                    else if (x == "picture")
+                    else if (itemType == "picture")
                     {
                         if (returnValue == ObjectReturnValue.Name)
                         {
@@ -445,16 +444,16 @@ namespace Correlate.NET
                 XmlElement root = xmlDoc.DocumentElement;
                 XmlNodeList itemList = root.GetElementsByTagName("customAttributes");
 
-                int temp = 0;
+                int toBeSavedValue = 0;
 
                 foreach (XmlElement xItem in itemList)
                 {
                     orgLinkName.Value = xItem.FirstChild.InnerText;
-                    temp = Convert.ToInt32(xItem.FirstChild.NextSibling.NextSibling.InnerText);
+                    toBeSavedValue = Convert.ToInt32(xItem.FirstChild.NextSibling.NextSibling.InnerText);
 
-                    if (temp == -1)
+                    if (toBeSavedValue == -1)
                         toBeSaved.Value = true;
-                    else if (temp == 0)
+                    else if (toBeSavedValue == 0)
                         toBeSaved.Value = false;
 
                     saveTo.Value = xItem.FirstChild.NextSibling.InnerText;
@@ -480,7 +479,7 @@ namespace Correlate.NET
             try
             {
                 string sFileNameOrigin = "";
-                string sNewUrity = "";
+                string sNewUri = "";
                 string sFolderTo = "";
 
                 sFileNameOrigin = item.Name;
@@ -493,10 +492,10 @@ namespace Correlate.NET
                 sFolderTo = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Correlate\\MyFiles\\TempFiles";
 
                 // Set the customs attributes of the drop target.
-                CKFields ItemProperties = item.ItemProperties;
-                orgLinkName = ItemProperties.GetFieldByName("OrgLinkName");
-                toBeSaved = ItemProperties.GetFieldByName("ToBeSaved");
-                saveTo = ItemProperties.GetFieldByName("SaveTo");
+                CKFields itemProperties = item.ItemProperties;
+                orgLinkName = itemProperties.GetFieldByName("OrgLinkName");
+                toBeSaved = itemProperties.GetFieldByName("ToBeSaved");
+                saveTo = itemProperties.GetFieldByName("SaveTo");
 
                 //If all is still null then we have missed a field or it is wrong in the settings.
                 if (orgLinkName != null)
@@ -536,9 +535,9 @@ namespace Correlate.NET
                 }
                 if (item.IsDocument)
                 {
-                    sNewUrity = item.CopyFileToLocal(sFolderTo);
+                    sNewUri = item.CopyFileToLocal(sFolderTo);
 
-                    if (!item.ChangeDocumentItem("FileSystem", sNewUrity))
+                    if (!item.ChangeDocumentItem("FileSystem", sNewUri))
                     {
                         CKLog.Log(CKLog.CKLogType.Error, "CKUtil", "CloneItems", "Change Document Item failed, the new item may have ");
                     }
