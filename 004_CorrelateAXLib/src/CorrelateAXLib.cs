@@ -64,7 +64,7 @@ namespace CorrelateAXLib
             // throws, m_ConnectionPoint stays null and the next add_MatchItem tries the lookup
             // again.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pcp);
-            m_ConnectionPoint = ((IConnectionPoint)(pcp));
+            m_ConnectionPoint = pcp;
             // The helper list is created together with the connection point, so the two are either
             // both null or both set.
             m_aEventSinkHelpers = new ArrayList();
@@ -126,7 +126,7 @@ namespace CorrelateAXLib
                         // Delegate equality compares target and method, so a separately created
                         // delegate for the same method on the same object still matches.
                         if (((sinkHelper.m_MatchItemDelegate != null) 
-                                    && ((sinkHelper.m_MatchItemDelegate.Equals(matchItemDelegate) != false))))
+                                    && (sinkHelper.m_MatchItemDelegate.Equals(matchItemDelegate))))
                         {
                             m_aEventSinkHelpers.RemoveAt(cEventSinkHelper);
                             // Unadvise uses the cookie stored in the helper during add_MatchItem,
@@ -168,8 +168,7 @@ namespace CorrelateAXLib
         /// </summary>
         public void Dispose()
         {
-            // Runs the finalizer's teardown right away, then suppresses finalization so the
-            // garbage collector does not run it a second time.
+            // Runs the teardown in Finalize right away.
             this.Finalize();
             GC.SuppressFinalize(this);
         }
@@ -216,7 +215,7 @@ namespace CorrelateAXLib
             // attaches to its own connection point on the same kind of container.
             Guid tmpGuid = new Guid(0x4677D375, 0x2010, 0x11D4, 170, 43, 0, 144, 39, 143, 247, 149);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pcp);
-            m_ConnectionPoint = ((IConnectionPoint)(pcp));
+            m_ConnectionPoint = pcp;
             // As in the other provider, the list and the connection point are set up together here
             // and cleared together in remove_FindAll.
             m_aEventSinkHelpers = new ArrayList();
@@ -272,7 +271,7 @@ namespace CorrelateAXLib
                         // Helpers whose delegate is null never match, and a null argument never
                         // matches either.
                         if (((sinkHelper.m_FindAllDelegate != null) 
-                                    && ((sinkHelper.m_FindAllDelegate.Equals(findAllDelegate) != false))))
+                                    && (sinkHelper.m_FindAllDelegate.Equals(findAllDelegate))))
                         {
                             m_aEventSinkHelpers.RemoveAt(cEventSinkHelper);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -313,8 +312,6 @@ namespace CorrelateAXLib
         public void Dispose()
         {
             this.Finalize();
-            // SuppressFinalize follows the explicit Finalize call so that the teardown runs only
-            // once.
             GC.SuppressFinalize(this);
         }
     }

@@ -65,7 +65,7 @@ namespace CorrelateAXLib
         /// null, so Init runs and the list starts with 0 entries; Advise then returns a cookie, the
         /// helper keeps that cookie and the handler, and the list holds 1 entry.
         /// </summary>
-        public void add_MapNew(KMapEvents_MapNewEventHandler and)
+        public void add_MapNew(KMapEvents_MapNewEventHandler handler)
         {
             // The same lock guards every add and remove method, so the null test, Init, Advise and
             // the list update happen as one step with respect to other threads.
@@ -84,7 +84,7 @@ namespace CorrelateAXLib
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
                 // Only the MapNew field of this helper is filled, so only remove_MapNew, which
                 // matches on that field, can find and unadvise this helper.
-                oKMapEvents_SinkHelper.m_MapNewDelegate = and;
+                oKMapEvents_SinkHelper.m_MapNewDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -94,7 +94,7 @@ namespace CorrelateAXLib
         /// compares target and method, so a new delegate built from the same method on the same
         /// object matches the one that was added.
         /// </summary>
-        public void remove_MapNew(KMapEvents_MapNewEventHandler and)
+        public void remove_MapNew(KMapEvents_MapNewEventHandler handler)
         {
             lock (this)
             {
@@ -107,7 +107,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_MapNewDelegate != null) && (oKMapEvents_SinkHelper.m_MapNewDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapNewDelegate != null) && (oKMapEvents_SinkHelper.m_MapNewDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -136,7 +136,7 @@ namespace CorrelateAXLib
         /// Adding the same MapOpened delegate twice gives two list entries with two different
         /// cookies.
         /// </summary>
-        public void add_MapOpened(KMapEvents_MapOpenedEventHandler and)
+        public void add_MapOpened(KMapEvents_MapOpenedEventHandler handler)
         {
             lock (this)
             {
@@ -150,7 +150,7 @@ namespace CorrelateAXLib
                 // exception leaves the lock and the list stays exactly as it was.
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_MapOpenedDelegate = and;
+                oKMapEvents_SinkHelper.m_MapOpenedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -159,7 +159,7 @@ namespace CorrelateAXLib
         /// If nothing was ever added, or the last helper was already removed, the list is null and
         /// the method returns without effect. An unknown handler also changes nothing.
         /// </summary>
-        public void remove_MapOpened(KMapEvents_MapOpenedEventHandler and)
+        public void remove_MapOpened(KMapEvents_MapOpenedEventHandler handler)
         {
             lock (this)
             {
@@ -172,7 +172,7 @@ namespace CorrelateAXLib
                         // The null check skips helpers that hold no MapOpened delegate, so Equals
                         // is only called on a real delegate. Passing null never matches, because
                         // Equals(null) is false.
-                        if ((oKMapEvents_SinkHelper.m_MapOpenedDelegate != null) && (oKMapEvents_SinkHelper.m_MapOpenedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapOpenedDelegate != null) && (oKMapEvents_SinkHelper.m_MapOpenedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -189,7 +189,7 @@ namespace CorrelateAXLib
             }
         }
 
-        public void add_MapSaved(KMapEvents_MapSavedEventHandler and)
+        public void add_MapSaved(KMapEvents_MapSavedEventHandler handler)
         {
             lock (this)
             {
@@ -205,7 +205,7 @@ namespace CorrelateAXLib
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
                 // The helper is told which event kind it serves only through this field. The
                 // cookie is stored first, so both are set before the helper enters the list.
-                oKMapEvents_SinkHelper.m_MapSavedDelegate = and;
+                oKMapEvents_SinkHelper.m_MapSavedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -215,7 +215,7 @@ namespace CorrelateAXLib
         /// MapSaved handler was added twice, one call leaves the second connection advised, and a
         /// second call is needed.
         /// </summary>
-        public void remove_MapSaved(KMapEvents_MapSavedEventHandler and)
+        public void remove_MapSaved(KMapEvents_MapSavedEventHandler handler)
         {
             lock (this)
             {
@@ -225,7 +225,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_MapSavedDelegate != null) && (oKMapEvents_SinkHelper.m_MapSavedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapSavedDelegate != null) && (oKMapEvents_SinkHelper.m_MapSavedDelegate.Equals(handler)))
                         {
                             // The helper leaves the list before Unadvise runs. If Unadvise throws,
                             // the entry is already gone, and the connection point is not released
@@ -250,7 +250,7 @@ namespace CorrelateAXLib
         /// connection point. A MapClosing add after, for example, three SelectionChanged adds skips
         /// Init and makes the fourth entry.
         /// </summary>
-        public void add_MapClosing(KMapEvents_MapClosingEventHandler and)
+        public void add_MapClosing(KMapEvents_MapClosingEventHandler handler)
         {
             lock (this)
             {
@@ -262,7 +262,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_MapClosingDelegate = and;
+                oKMapEvents_SinkHelper.m_MapClosingDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -272,7 +272,7 @@ namespace CorrelateAXLib
         /// a count of 3, the matching entry is removed and unadvised, and 2 entries stay on the
         /// still-open connection point.
         /// </summary>
-        public void remove_MapClosing(KMapEvents_MapClosingEventHandler and)
+        public void remove_MapClosing(KMapEvents_MapClosingEventHandler handler)
         {
             lock (this)
             {
@@ -282,7 +282,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_MapClosingDelegate != null) && (oKMapEvents_SinkHelper.m_MapClosingDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapClosingDelegate != null) && (oKMapEvents_SinkHelper.m_MapClosingDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -300,10 +300,10 @@ namespace CorrelateAXLib
         }
 
         /// <summary>
-        /// The same add pattern as the other events. The handler parameter, named and, is stored as
-        /// is and is not copied or wrapped before it goes into the helper.
+        /// The same add pattern as the other events. The handler parameter is stored as is
+        /// and is not copied or wrapped before it goes into the helper.
         /// </summary>
-        public void add_MapClosed(KMapEvents_MapClosedEventHandler and)
+        public void add_MapClosed(KMapEvents_MapClosedEventHandler handler)
         {
             lock (this)
             {
@@ -315,7 +315,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_MapClosedDelegate = and;
+                oKMapEvents_SinkHelper.m_MapClosedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -325,7 +325,7 @@ namespace CorrelateAXLib
         /// separately from the same method and target therefore still unsubscribes the MapClosed
         /// entry.
         /// </summary>
-        public void remove_MapClosed(KMapEvents_MapClosedEventHandler and)
+        public void remove_MapClosed(KMapEvents_MapClosedEventHandler handler)
         {
             lock (this)
             {
@@ -335,7 +335,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_MapClosedDelegate != null) && (oKMapEvents_SinkHelper.m_MapClosedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapClosedDelegate != null) && (oKMapEvents_SinkHelper.m_MapClosedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -356,7 +356,7 @@ namespace CorrelateAXLib
         /// Holding the lock for the whole of Advise means a slow Advise call on the control blocks
         /// every other add and remove on this provider until it returns.
         /// </summary>
-        public void add_MapChanged(KMapEvents_MapChangedEventHandler and)
+        public void add_MapChanged(KMapEvents_MapChangedEventHandler handler)
         {
             lock (this)
             {
@@ -368,7 +368,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_MapChangedDelegate = and;
+                oKMapEvents_SinkHelper.m_MapChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -378,7 +378,7 @@ namespace CorrelateAXLib
         /// Without it, the loop would go on with indexes already shifted by RemoveAt and with a
         /// count that is no longer current.
         /// </summary>
-        public void remove_MapChanged(KMapEvents_MapChangedEventHandler and)
+        public void remove_MapChanged(KMapEvents_MapChangedEventHandler handler)
         {
             lock (this)
             {
@@ -388,7 +388,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_MapChangedDelegate != null) && (oKMapEvents_SinkHelper.m_MapChangedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_MapChangedDelegate != null) && (oKMapEvents_SinkHelper.m_MapChangedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -409,7 +409,7 @@ namespace CorrelateAXLib
         /// The cookie is the connection identifier that the control returned. It is kept per helper
         /// because each helper is a separate advise on the same connection point.
         /// </summary>
-        public void add_PathChanged(KMapEvents_PathChangedEventHandler and)
+        public void add_PathChanged(KMapEvents_PathChangedEventHandler handler)
         {
             lock (this)
             {
@@ -421,7 +421,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_PathChangedDelegate = and;
+                oKMapEvents_SinkHelper.m_PathChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -431,7 +431,7 @@ namespace CorrelateAXLib
         /// and both fields become null. The provider is then back in the state it had right after
         /// construction.
         /// </summary>
-        public void remove_PathChanged(KMapEvents_PathChangedEventHandler and)
+        public void remove_PathChanged(KMapEvents_PathChangedEventHandler handler)
         {
             lock (this)
             {
@@ -441,7 +441,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_PathChangedDelegate != null) && (oKMapEvents_SinkHelper.m_PathChangedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_PathChangedDelegate != null) && (oKMapEvents_SinkHelper.m_PathChangedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -462,7 +462,7 @@ namespace CorrelateAXLib
         /// A subscription for SelectionChanged opens the connection if needed, just like every
         /// other add method. The event kind only decides which delegate field is filled.
         /// </summary>
-        public void add_SelectionChanged(KMapEvents_SelectionChangedEventHandler and)
+        public void add_SelectionChanged(KMapEvents_SelectionChangedEventHandler handler)
         {
             lock (this)
             {
@@ -474,7 +474,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_SelectionChangedDelegate = and;
+                oKMapEvents_SinkHelper.m_SelectionChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -483,7 +483,7 @@ namespace CorrelateAXLib
         /// Helpers added for other events are scanned but never match, because their
         /// SelectionChanged field holds no delegate that is equal to the argument.
         /// </summary>
-        public void remove_SelectionChanged(KMapEvents_SelectionChangedEventHandler and)
+        public void remove_SelectionChanged(KMapEvents_SelectionChangedEventHandler handler)
         {
             lock (this)
             {
@@ -493,7 +493,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_SelectionChangedDelegate != null) && (oKMapEvents_SinkHelper.m_SelectionChangedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_SelectionChangedDelegate != null) && (oKMapEvents_SinkHelper.m_SelectionChangedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -514,7 +514,7 @@ namespace CorrelateAXLib
         /// Each successful call adds exactly one entry to the list, so the list count equals the
         /// number of live advises on the connection point.
         /// </summary>
-        public void add_ControlDestroying(KMapEvents_ControlDestroyingEventHandler and)
+        public void add_ControlDestroying(KMapEvents_ControlDestroyingEventHandler handler)
         {
             lock (this)
             {
@@ -526,7 +526,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ControlDestroyingDelegate = and;
+                oKMapEvents_SinkHelper.m_ControlDestroyingDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -535,7 +535,7 @@ namespace CorrelateAXLib
         /// Unadvise receives the cookie saved by add_ControlDestroying, which ends exactly that one
         /// connection and leaves the other connections alone.
         /// </summary>
-        public void remove_ControlDestroying(KMapEvents_ControlDestroyingEventHandler and)
+        public void remove_ControlDestroying(KMapEvents_ControlDestroyingEventHandler handler)
         {
             lock (this)
             {
@@ -545,7 +545,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ControlDestroyingDelegate != null) && (oKMapEvents_SinkHelper.m_ControlDestroyingDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ControlDestroyingDelegate != null) && (oKMapEvents_SinkHelper.m_ControlDestroyingDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -566,7 +566,7 @@ namespace CorrelateAXLib
         /// The event name starts with an underscore, and the helper field does too. The same add
         /// pattern applies: lazy Init, a new helper, Advise, then cookie, delegate and list entry.
         /// </summary>
-        public void add__DragEnter(KMapEvents__DragEnterEventHandler and)
+        public void add__DragEnter(KMapEvents__DragEnterEventHandler handler)
         {
             lock (this)
             {
@@ -578,7 +578,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m__DragEnterDelegate = and;
+                oKMapEvents_SinkHelper.m__DragEnterDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -587,7 +587,7 @@ namespace CorrelateAXLib
         /// Unsubscribes a _DragEnter handler. If several _DragEnter handlers are listed, only the
         /// earliest equal one is removed, and the others keep receiving the event.
         /// </summary>
-        public void remove__DragEnter(KMapEvents__DragEnterEventHandler and)
+        public void remove__DragEnter(KMapEvents__DragEnterEventHandler handler)
         {
             lock (this)
             {
@@ -597,7 +597,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m__DragEnterDelegate != null) && (oKMapEvents_SinkHelper.m__DragEnterDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m__DragEnterDelegate != null) && (oKMapEvents_SinkHelper.m__DragEnterDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -618,7 +618,7 @@ namespace CorrelateAXLib
         /// A new helper and a new cookie are created for each _BeforeDrop handler. Handlers for
         /// this event are never combined into one sink.
         /// </summary>
-        public void add__BeforeDrop(KMapEvents__BeforeDropEventHandler and)
+        public void add__BeforeDrop(KMapEvents__BeforeDropEventHandler handler)
         {
             lock (this)
             {
@@ -630,7 +630,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m__BeforeDropDelegate = and;
+                oKMapEvents_SinkHelper.m__BeforeDropDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -639,7 +639,7 @@ namespace CorrelateAXLib
         /// Returns silently when the list is null. Calling this after the last unsubscribe of any
         /// event has released the connection point therefore does nothing.
         /// </summary>
-        public void remove__BeforeDrop(KMapEvents__BeforeDropEventHandler and)
+        public void remove__BeforeDrop(KMapEvents__BeforeDropEventHandler handler)
         {
             lock (this)
             {
@@ -649,7 +649,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m__BeforeDropDelegate != null) && (oKMapEvents_SinkHelper.m__BeforeDropDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m__BeforeDropDelegate != null) && (oKMapEvents_SinkHelper.m__BeforeDropDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -670,7 +670,7 @@ namespace CorrelateAXLib
         /// If Init throws inside this method, the lock is released as the exception leaves, and no
         /// helper is created or advised.
         /// </summary>
-        public void add__EditInPlaceChanged(KMapEvents__EditInPlaceChangedEventHandler and)
+        public void add__EditInPlaceChanged(KMapEvents__EditInPlaceChangedEventHandler handler)
         {
             lock (this)
             {
@@ -682,7 +682,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate = and;
+                oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -691,7 +691,7 @@ namespace CorrelateAXLib
         /// Release happens only on the removal that empties the list. Earlier removals leave
         /// m_ConnectionPoint open for the remaining helpers of any event kind.
         /// </summary>
-        public void remove__EditInPlaceChanged(KMapEvents__EditInPlaceChangedEventHandler and)
+        public void remove__EditInPlaceChanged(KMapEvents__EditInPlaceChangedEventHandler handler)
         {
             lock (this)
             {
@@ -701,7 +701,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate != null) && (oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate != null) && (oKMapEvents_SinkHelper.m__EditInPlaceChangedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -722,7 +722,7 @@ namespace CorrelateAXLib
         /// Subscribes an OnContextMenu handler on the shared connection point. The list entry added
         /// last here is the one that remove_OnContextMenu later finds by its delegate.
         /// </summary>
-        public void add_OnContextMenu(KMapEvents_OnContextMenuEventHandler and)
+        public void add_OnContextMenu(KMapEvents_OnContextMenuEventHandler handler)
         {
             lock (this)
             {
@@ -734,7 +734,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_OnContextMenuDelegate = and;
+                oKMapEvents_SinkHelper.m_OnContextMenuDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -743,7 +743,7 @@ namespace CorrelateAXLib
         /// Scans from index 0 upward, so with two equal OnContextMenu handlers at indexes 1 and 4,
         /// the one at index 1 is removed first.
         /// </summary>
-        public void remove_OnContextMenu(KMapEvents_OnContextMenuEventHandler and)
+        public void remove_OnContextMenu(KMapEvents_OnContextMenuEventHandler handler)
         {
             lock (this)
             {
@@ -753,7 +753,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_OnContextMenuDelegate != null) && (oKMapEvents_SinkHelper.m_OnContextMenuDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_OnContextMenuDelegate != null) && (oKMapEvents_SinkHelper.m_OnContextMenuDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -774,7 +774,7 @@ namespace CorrelateAXLib
         /// OnContextMenuRaw has its own delegate field and its own add and remove pair, separate
         /// from OnContextMenu. A helper added here is matched only by remove_OnContextMenuRaw.
         /// </summary>
-        public void add_OnContextMenuRaw(KMapEvents_OnContextMenuRawEventHandler and)
+        public void add_OnContextMenuRaw(KMapEvents_OnContextMenuRawEventHandler handler)
         {
             lock (this)
             {
@@ -786,7 +786,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate = and;
+                oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -795,7 +795,7 @@ namespace CorrelateAXLib
         /// Matches on the OnContextMenuRaw field only. A delegate that is subscribed to
         /// OnContextMenu instead is not found here, even if the methods behind both look alike.
         /// </summary>
-        public void remove_OnContextMenuRaw(KMapEvents_OnContextMenuRawEventHandler and)
+        public void remove_OnContextMenuRaw(KMapEvents_OnContextMenuRawEventHandler handler)
         {
             lock (this)
             {
@@ -805,7 +805,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate != null) && (oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate != null) && (oKMapEvents_SinkHelper.m_OnContextMenuRawDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -826,7 +826,7 @@ namespace CorrelateAXLib
         /// Follows the same order of steps as the other add methods: connect if needed, Advise,
         /// then record the cookie and the handler before the helper enters the list.
         /// </summary>
-        public void add_OnRightClickMenu(KMapEvents_OnRightClickMenuEventHandler and)
+        public void add_OnRightClickMenu(KMapEvents_OnRightClickMenuEventHandler handler)
         {
             lock (this)
             {
@@ -838,7 +838,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate = and;
+                oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -847,7 +847,7 @@ namespace CorrelateAXLib
         /// After RemoveAt, cEventSinks still holds the old count. The release test relies on that
         /// old value, and a count of 1 means this removal emptied the list.
         /// </summary>
-        public void remove_OnRightClickMenu(KMapEvents_OnRightClickMenuEventHandler and)
+        public void remove_OnRightClickMenu(KMapEvents_OnRightClickMenuEventHandler handler)
         {
             lock (this)
             {
@@ -857,7 +857,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate != null) && (oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate != null) && (oKMapEvents_SinkHelper.m_OnRightClickMenuDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -878,7 +878,7 @@ namespace CorrelateAXLib
         /// One OnMultiSelection subscription equals one Advise. Subscribing N handlers yields N
         /// cookies and N entries in the shared list.
         /// </summary>
-        public void add_OnMultiSelection(KMapEvents_OnMultiSelectionEventHandler and)
+        public void add_OnMultiSelection(KMapEvents_OnMultiSelectionEventHandler handler)
         {
             lock (this)
             {
@@ -890,7 +890,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate = and;
+                oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -899,7 +899,7 @@ namespace CorrelateAXLib
         /// A handler that was never added, or was already removed, leaves the loop without a match,
         /// and nothing is unadvised or released.
         /// </summary>
-        public void remove_OnMultiSelection(KMapEvents_OnMultiSelectionEventHandler and)
+        public void remove_OnMultiSelection(KMapEvents_OnMultiSelectionEventHandler handler)
         {
             lock (this)
             {
@@ -909,7 +909,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate != null) && (oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate != null) && (oKMapEvents_SinkHelper.m_OnMultiSelectionDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -930,7 +930,7 @@ namespace CorrelateAXLib
         /// The lock object is the provider itself, the same object that every add and remove method
         /// locks, so ItemChanged subscriptions are ordered against all the others.
         /// </summary>
-        public void add_ItemChanged(KMapEvents_ItemChangedEventHandler and)
+        public void add_ItemChanged(KMapEvents_ItemChangedEventHandler handler)
         {
             lock (this)
             {
@@ -942,7 +942,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemChangedDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -951,7 +951,7 @@ namespace CorrelateAXLib
         /// The ItemChanged entry is taken out of the list first and then unadvised by its cookie. A
         /// later scan can no longer find it, whatever Unadvise does.
         /// </summary>
-        public void remove_ItemChanged(KMapEvents_ItemChangedEventHandler and)
+        public void remove_ItemChanged(KMapEvents_ItemChangedEventHandler handler)
         {
             lock (this)
             {
@@ -961,7 +961,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemChangedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemChangedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemChangedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemChangedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -982,7 +982,7 @@ namespace CorrelateAXLib
         /// Nothing is deduplicated. An ItemExpanded handler that is already present gets another
         /// helper, another Advise and another cookie.
         /// </summary>
-        public void add_ItemExpanded(KMapEvents_ItemExpandedEventHandler and)
+        public void add_ItemExpanded(KMapEvents_ItemExpandedEventHandler handler)
         {
             lock (this)
             {
@@ -994,7 +994,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemExpandedDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemExpandedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1003,7 +1003,7 @@ namespace CorrelateAXLib
         /// If the list held only this ItemExpanded helper, the connection point is released and
         /// nulled, and the next add of any event calls Init to find it again.
         /// </summary>
-        public void remove_ItemExpanded(KMapEvents_ItemExpandedEventHandler and)
+        public void remove_ItemExpanded(KMapEvents_ItemExpandedEventHandler handler)
         {
             lock (this)
             {
@@ -1013,7 +1013,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemExpandedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemExpandedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemExpandedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemExpandedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1034,7 +1034,7 @@ namespace CorrelateAXLib
         /// When the connection point is already open, Init is skipped and the existing list is
         /// reused, so earlier subscriptions stay in place.
         /// </summary>
-        public void add_ItemCollapsed(KMapEvents_ItemCollapsedEventHandler and)
+        public void add_ItemCollapsed(KMapEvents_ItemCollapsedEventHandler handler)
         {
             lock (this)
             {
@@ -1046,7 +1046,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemCollapsedDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemCollapsedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1055,7 +1055,7 @@ namespace CorrelateAXLib
         /// Each call removes at most one ItemCollapsed subscription. To drop every copy of a
         /// handler that was added several times, call it once per add.
         /// </summary>
-        public void remove_ItemCollapsed(KMapEvents_ItemCollapsedEventHandler and)
+        public void remove_ItemCollapsed(KMapEvents_ItemCollapsedEventHandler handler)
         {
             lock (this)
             {
@@ -1065,7 +1065,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemCollapsedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemCollapsedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemCollapsedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemCollapsedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1086,7 +1086,7 @@ namespace CorrelateAXLib
         /// The cookie starts at 0 only so the variable is assigned. The value that gets stored is
         /// whatever Advise writes through its out parameter.
         /// </summary>
-        public void add_ItemInserted(KMapEvents_ItemInsertedEventHandler and)
+        public void add_ItemInserted(KMapEvents_ItemInsertedEventHandler handler)
         {
             lock (this)
             {
@@ -1098,7 +1098,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemInsertedDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemInsertedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1107,7 +1107,7 @@ namespace CorrelateAXLib
         /// ItemInserted entries can sit anywhere in the shared list, among helpers for other
         /// events. The loop visits each index until one matches.
         /// </summary>
-        public void remove_ItemInserted(KMapEvents_ItemInsertedEventHandler and)
+        public void remove_ItemInserted(KMapEvents_ItemInsertedEventHandler handler)
         {
             lock (this)
             {
@@ -1117,7 +1117,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemInsertedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemInsertedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemInsertedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemInsertedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1138,7 +1138,7 @@ namespace CorrelateAXLib
         /// Advise hands the connection point a reference to the helper, and the list keeps the
         /// provider's own reference, which the remove methods use to find the cookie.
         /// </summary>
-        public void add_ItemDeleting(KMapEvents_ItemDeletingEventHandler and)
+        public void add_ItemDeleting(KMapEvents_ItemDeletingEventHandler handler)
         {
             lock (this)
             {
@@ -1150,7 +1150,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemDeletingDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemDeletingDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1159,7 +1159,7 @@ namespace CorrelateAXLib
         /// Only the delegate field for ItemDeleting is compared. A helper that carries the same
         /// handler object for another event is not removed by this call.
         /// </summary>
-        public void remove_ItemDeleting(KMapEvents_ItemDeletingEventHandler and)
+        public void remove_ItemDeleting(KMapEvents_ItemDeletingEventHandler handler)
         {
             lock (this)
             {
@@ -1169,7 +1169,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemDeletingDelegate != null) && (oKMapEvents_SinkHelper.m_ItemDeletingDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemDeletingDelegate != null) && (oKMapEvents_SinkHelper.m_ItemDeletingDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1190,7 +1190,7 @@ namespace CorrelateAXLib
         /// Subscribes an ItemActivating handler with the same lazy connect, advise and record
         /// sequence as every other add method in the class.
         /// </summary>
-        public void add_ItemActivating(KMapEvents_ItemActivatingEventHandler and)
+        public void add_ItemActivating(KMapEvents_ItemActivatingEventHandler handler)
         {
             lock (this)
             {
@@ -1202,7 +1202,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemActivatingDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemActivatingDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1211,7 +1211,7 @@ namespace CorrelateAXLib
         /// The list is null both before the first add and after the final removal, and the check
         /// covers both. In both cases the call returns without touching the connection point.
         /// </summary>
-        public void remove_ItemActivating(KMapEvents_ItemActivatingEventHandler and)
+        public void remove_ItemActivating(KMapEvents_ItemActivatingEventHandler handler)
         {
             lock (this)
             {
@@ -1221,7 +1221,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemActivatingDelegate != null) && (oKMapEvents_SinkHelper.m_ItemActivatingDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemActivatingDelegate != null) && (oKMapEvents_SinkHelper.m_ItemActivatingDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1242,7 +1242,7 @@ namespace CorrelateAXLib
         /// ItemActivated has its own delegate field, distinct from ItemActivating, so each of the
         /// two needs its own add and remove call.
         /// </summary>
-        public void add_ItemActivated(KMapEvents_ItemActivatedEventHandler and)
+        public void add_ItemActivated(KMapEvents_ItemActivatedEventHandler handler)
         {
             lock (this)
             {
@@ -1254,7 +1254,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_ItemActivatedDelegate = and;
+                oKMapEvents_SinkHelper.m_ItemActivatedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1263,7 +1263,7 @@ namespace CorrelateAXLib
         /// With entries such as [ItemActivated A, MapNew B] and a call for A: the count is 2, index
         /// 0 matches, A is removed and unadvised, and the connection stays open for B.
         /// </summary>
-        public void remove_ItemActivated(KMapEvents_ItemActivatedEventHandler and)
+        public void remove_ItemActivated(KMapEvents_ItemActivatedEventHandler handler)
         {
             lock (this)
             {
@@ -1273,7 +1273,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_ItemActivatedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemActivatedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_ItemActivatedDelegate != null) && (oKMapEvents_SinkHelper.m_ItemActivatedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1294,7 +1294,7 @@ namespace CorrelateAXLib
         /// AddinsLoaded subscriptions share the connection point with all other events, so adding
         /// one after other events were subscribed does not call FindConnectionPoint again.
         /// </summary>
-        public void add_AddinsLoaded(KMapEvents_AddinsLoadedEventHandler and)
+        public void add_AddinsLoaded(KMapEvents_AddinsLoadedEventHandler handler)
         {
             lock (this)
             {
@@ -1306,7 +1306,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_AddinsLoadedDelegate = and;
+                oKMapEvents_SinkHelper.m_AddinsLoadedDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1315,7 +1315,7 @@ namespace CorrelateAXLib
         /// The matching helper is unadvised with its own cookie. The connection point is released
         /// only if it was also the last entry in the shared list.
         /// </summary>
-        public void remove_AddinsLoaded(KMapEvents_AddinsLoadedEventHandler and)
+        public void remove_AddinsLoaded(KMapEvents_AddinsLoadedEventHandler handler)
         {
             lock (this)
             {
@@ -1325,7 +1325,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_AddinsLoadedDelegate != null) && (oKMapEvents_SinkHelper.m_AddinsLoadedDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_AddinsLoadedDelegate != null) && (oKMapEvents_SinkHelper.m_AddinsLoadedDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1346,7 +1346,7 @@ namespace CorrelateAXLib
         /// As in every add method, the helper is advised before it is stored, so a helper that
         /// failed to advise never appears in the list.
         /// </summary>
-        public void add_BeforeAddinsUnload(KMapEvents_BeforeAddinsUnloadEventHandler and)
+        public void add_BeforeAddinsUnload(KMapEvents_BeforeAddinsUnloadEventHandler handler)
         {
             lock (this)
             {
@@ -1358,7 +1358,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate = and;
+                oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1367,7 +1367,7 @@ namespace CorrelateAXLib
         /// The break after the first match also stops the method from reading m_ConnectionPoint
         /// again after it may have been set to null during the release.
         /// </summary>
-        public void remove_BeforeAddinsUnload(KMapEvents_BeforeAddinsUnloadEventHandler and)
+        public void remove_BeforeAddinsUnload(KMapEvents_BeforeAddinsUnloadEventHandler handler)
         {
             lock (this)
             {
@@ -1377,7 +1377,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate != null) && (oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate != null) && (oKMapEvents_SinkHelper.m_BeforeAddinsUnloadDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1398,7 +1398,7 @@ namespace CorrelateAXLib
         /// Subscribes an OnGetDialog handler. Like every add method, it may call Init first, and it
         /// grows the shared list by exactly one entry.
         /// </summary>
-        public void add_OnGetDialog(KMapEvents_OnGetDialogEventHandler and)
+        public void add_OnGetDialog(KMapEvents_OnGetDialogEventHandler handler)
         {
             lock (this)
             {
@@ -1410,7 +1410,7 @@ namespace CorrelateAXLib
                 int dwCookie = 0;
                 m_ConnectionPoint.Advise(oKMapEvents_SinkHelper, out dwCookie);
                 oKMapEvents_SinkHelper.m_dwCookie = dwCookie;
-                oKMapEvents_SinkHelper.m_OnGetDialogDelegate = and;
+                oKMapEvents_SinkHelper.m_OnGetDialogDelegate = handler;
                 m_aEventSinkHelpers.Add(oKMapEvents_SinkHelper);
             }
         }
@@ -1419,7 +1419,7 @@ namespace CorrelateAXLib
         /// Follows the same removal rules as the other events: the first equal OnGetDialog delegate
         /// is unadvised, and the connection point is released only when the list becomes empty.
         /// </summary>
-        public void remove_OnGetDialog(KMapEvents_OnGetDialogEventHandler and)
+        public void remove_OnGetDialog(KMapEvents_OnGetDialogEventHandler handler)
         {
             lock (this)
             {
@@ -1429,7 +1429,7 @@ namespace CorrelateAXLib
                     for (int iEventSink = 0; iEventSink < cEventSinks; iEventSink++)
                     {
                         KMapEvents_SinkHelper oKMapEvents_SinkHelper = (KMapEvents_SinkHelper)m_aEventSinkHelpers[iEventSink];
-                        if ((oKMapEvents_SinkHelper.m_OnGetDialogDelegate != null) && (oKMapEvents_SinkHelper.m_OnGetDialogDelegate.Equals(and)))
+                        if ((oKMapEvents_SinkHelper.m_OnGetDialogDelegate != null) && (oKMapEvents_SinkHelper.m_OnGetDialogDelegate.Equals(handler)))
                         {
                             m_aEventSinkHelpers.RemoveAt(iEventSink);
                             m_ConnectionPoint.Unadvise(oKMapEvents_SinkHelper.m_dwCookie);
@@ -1457,8 +1457,7 @@ namespace CorrelateAXLib
         }
 
         /// <summary>
-        /// Calls the class's Finalize directly, then GC.SuppressFinalize keeps the runtime from
-        /// calling the finalizer again when the provider is collected.
+        /// Runs the teardown in the class's Finalize method right away.
         /// </summary>
         public void Dispose()
         {
