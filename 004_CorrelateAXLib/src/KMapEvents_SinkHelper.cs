@@ -86,12 +86,12 @@ namespace CorrelateAXLib
             }
         }
         
-        public void MapClosing(int a, out bool b)
+        public void MapClosing(int AllowCancel, out bool Confirm)
         {
-            b = false;
+            Confirm = false;
             if ((this.m_MapClosingDelegate != null))
             {
-                this.m_MapClosingDelegate(a, out b);
+                this.m_MapClosingDelegate(AllowCancel, out Confirm);
                 return;
             }
         }
@@ -105,29 +105,29 @@ namespace CorrelateAXLib
             }
         }
         
-        public void MapChanged(int a)
+        public void MapChanged(int Cause)
         {
             if ((this.m_MapChangedDelegate != null))
             {
-                this.m_MapChangedDelegate(a);
+                this.m_MapChangedDelegate(Cause);
                 return;
             }
         }
         
-        public void PathChanged(string a)
+        public void PathChanged(string NewPath)
         {
             if ((this.m_PathChangedDelegate != null))
             {
-                this.m_PathChangedDelegate(a);
+                this.m_PathChangedDelegate(NewPath);
                 return;
             }
         }
         
-        public void SelectionChanged(object a)
+        public void SelectionChanged(object Item)
         {
             if ((this.m_SelectionChangedDelegate != null))
             {
-                this.m_SelectionChangedDelegate(a);
+                this.m_SelectionChangedDelegate(Item);
                 return;
             }
         }
@@ -141,22 +141,22 @@ namespace CorrelateAXLib
             }
         }
         
-        public void _DragEnter(object a, out string b)
+        public void _DragEnter(object pIDataObj, out string pbstrDropAs)
         {
-            b = null;
+            pbstrDropAs = null;
             if ((this.m__DragEnterDelegate != null))
             {
-                this.m__DragEnterDelegate(a, out b);
+                this.m__DragEnterDelegate(pIDataObj, out pbstrDropAs);
                 return;
             }
         }
         
-        public void _BeforeDrop(object a, out object b)
+        public void _BeforeDrop(object pIDataObj, out object ppIUnkCorNode)
         {
-            b = null;
+            ppIUnkCorNode = null;
             if ((this.m__BeforeDropDelegate != null))
             {
-                this.m__BeforeDropDelegate(a, out b);
+                this.m__BeforeDropDelegate(pIDataObj, out ppIUnkCorNode);
                 return;
             }
         }
@@ -179,12 +179,12 @@ namespace CorrelateAXLib
             }
         }
         
-        public void OnContextMenuRaw(out object a)
+        public void OnContextMenuRaw(out object handler)
         {
-            a = null;
+            handler = null;
             if ((this.m_OnContextMenuRawDelegate != null))
             {
-                this.m_OnContextMenuRawDelegate(out a);
+                this.m_OnContextMenuRawDelegate(out handler);
                 return;
             }
         }
@@ -207,66 +207,66 @@ namespace CorrelateAXLib
             }
         }
         
-        public void ItemChanged(object a, int b)
+        public void ItemChanged(object Item, int Flags)
         {
             if ((this.m_ItemChangedDelegate != null))
             {
-                this.m_ItemChangedDelegate(a, b);
+                this.m_ItemChangedDelegate(Item, Flags);
                 return;
             }
         }
         
-        public void ItemExpanded(object a)
+        public void ItemExpanded(object Item)
         {
             if ((this.m_ItemExpandedDelegate != null))
             {
-                this.m_ItemExpandedDelegate(a);
+                this.m_ItemExpandedDelegate(Item);
                 return;
             }
         }
         
-        public void ItemCollapsed(object a)
+        public void ItemCollapsed(object Item)
         {
             if ((this.m_ItemCollapsedDelegate != null))
             {
-                this.m_ItemCollapsedDelegate(a);
+                this.m_ItemCollapsedDelegate(Item);
                 return;
             }
         }
         
-        public void ItemInserted(object a, int b)
+        public void ItemInserted(object Item, int Cause)
         {
             if ((this.m_ItemInsertedDelegate != null))
             {
-                this.m_ItemInsertedDelegate(a, b);
+                this.m_ItemInsertedDelegate(Item, Cause);
                 return;
             }
         }
         
-        public void ItemDeleting(object a)
+        public void ItemDeleting(object Item)
         {
             if ((this.m_ItemDeletingDelegate != null))
             {
-                this.m_ItemDeletingDelegate(a);
+                this.m_ItemDeletingDelegate(Item);
                 return;
             }
         }
         
-        public void ItemActivating(object a, out bool b)
+        public void ItemActivating(object Item, out bool Confirm)
         {
-            b = false;
+            Confirm = false;
             if ((this.m_ItemActivatingDelegate != null))
             {
-                this.m_ItemActivatingDelegate(a, out b);
+                this.m_ItemActivatingDelegate(Item, out Confirm);
                 return;
             }
         }
         
-        public void ItemActivated(object a)
+        public void ItemActivated(object Item)
         {
             if ((this.m_ItemActivatedDelegate != null))
             {
-                this.m_ItemActivatedDelegate(a);
+                this.m_ItemActivatedDelegate(Item);
                 return;
             }
         }
@@ -289,12 +289,12 @@ namespace CorrelateAXLib
             }
         }
         
-        public void OnGetDialog(string a, out object b)
+        public void OnGetDialog(string DialogName, out object DialogPresenter)
         {
-            b = null;
+            DialogPresenter = null;
             if ((this.m_OnGetDialogDelegate != null))
             {
-                this.m_OnGetDialogDelegate(a, out b);
+                this.m_OnGetDialogDelegate(DialogName, out DialogPresenter);
                 return;
             }
         }
