@@ -227,7 +227,7 @@ namespace Correlate.NET {
 						} else if (this.TopologyType == "Topics" || this.TopologyType == "Topic" || this.TopologyType == "News") {
 							uri = repo.Server + this.URI + "/";
 						} else {
-							string temp2 = this.URI + "/";
+							string relativePath = this.URI + "/";
 							currentres = this.Parent as CKTopologyResource;
 							if (this.TopologyType == "Folder") {
 								while ((currentres != null) && ((currentres.TopologyType == "Folder") || (currentres.TopologyType == "DocLib"))) {
@@ -238,13 +238,13 @@ namespace Correlate.NET {
 							{
 								if (currentres.TopologyType != "SiteDir")
 								{
-									uri = currentres.URI + temp2;
+									uri = currentres.URI + relativePath;
 								}
 								else
 								{
-									uri = temp2;
+									uri = relativePath;
 								}
-								temp2 = uri;
+								relativePath = uri;
 								currentres = currentres.Parent as CKTopologyResource;
 							}
 							return uri;
